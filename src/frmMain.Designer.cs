@@ -1,0 +1,6 @@
+namespace PCComm
+{
+    partial class frmMain
+    {
+    }
+}
