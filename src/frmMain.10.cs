@@ -11,7 +11,6 @@ using System.Windows.Forms;
 using PCComm.Models;
 using MySql.Data.MySqlClient;
 using S22.Imap;
-using PCComm.Imap;
 using PCComm.Portal;
 using System.Diagnostics;
 using System.Management;

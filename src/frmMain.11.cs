@@ -10,7 +10,6 @@ using System.Collections.Generic;
 using System.Data.Common;
 using System.Net.NetworkInformation;
 
-using WelnoTix.Crypto;
 
 using PCComm.Helpers;
 using PCComm.Models;

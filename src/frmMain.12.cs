@@ -8,10 +8,8 @@ using System.Management;
 using System.Media;
 using System.Reflection;
 using System.Windows.Forms;
-using PCComm.Core;
 using S22.Imap;
 using System.Data.OleDb;
-using PCComm.HistoryViewer;
 
 namespace PCComm
 {

@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using System.Data.SqlClient;
 using System.Collections;
 using System.IO;
-using PCComm.HelperJuicy;
 using S22.Imap;
 using MySql.Data.MySqlClient;
 using System.Globalization;

@@ -12,9 +12,7 @@ using System.Windows.Forms;
 using Microsoft.Win32;
 
 using PCComm;
-using PCComm.Controls;
 using PCComm.Models;
-using static PCComm.Strings;
 
 namespace PCComm
 {

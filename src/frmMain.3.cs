@@ -15,15 +15,10 @@ using System.Runtime.InteropServices;
 using Microsoft.Win32;
 using Npgsql;
 using BMeters.Crypto;
-using static BMeters.Crypto.MeterCrypto;
 using PdfSharp.Pdf;
 using PdfSharp.Drawing;
 using PCComm.Models;
-using PCComm.Services.API;
-using PCComm.Services.Printers;
-using PCComm.Services;
 using PCComm.ProtocolsDatabase;
-using PCComm.Settings;
 using System.Linq;
 using S22.Imap;
 

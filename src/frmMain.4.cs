@@ -15,12 +15,8 @@ using S22.Imap;
 using System.Data.OleDb;
 using System.Management;
 using Npgsql;
-using LocalizationPCComm;
 using System.Net.Mail;
-using PCComm.Crypto;
 using PCComm.Service;
-using PCComm.Network;
-using PCComm.Service.Exceptions;
 
 namespace PCComm
 {

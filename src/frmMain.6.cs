@@ -18,7 +18,6 @@ using MySql.Data.MySqlClient;
 using System.Net.Mail;
 using System.Security.Cryptography;
 using QRCoder;
-using WelnoTix.Crypto;
 using System.Diagnostics;
 
 namespace PCComm

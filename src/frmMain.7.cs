@@ -3,7 +3,6 @@ using Microsoft.Win32;
 using Npgsql;
 using NPOI.HPSF;
 using NPOI.HSSF.UserModel;
-using PCComm.dane;
 using PCComm.Helpers;
 using System;
 using System.Collections;

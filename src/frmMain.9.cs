@@ -7,7 +7,6 @@ using System.Text;
 using System.Windows.Forms;
 using PCComm.Models;
 using PCComm.Helpers;
-using PCComm.Enums;
 using BMeters.Crypto;
 
 namespace PCComm

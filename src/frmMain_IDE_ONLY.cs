@@ -1,5 +1,3 @@
-using BaseLibrary;
-using HydroCal;
 using System;
 using System.Drawing;
 using System.Windows.Forms;

@@ -10,7 +10,6 @@ using PCComm.ProtocolsDatabase.Database;
 using PCComm.ProtocolsDatabase.Database.Model;
 using System.IO.Ports;
 using PCComm.Helpers;
-using BMeters.Crypto.Drivers;
 
 namespace PCComm.ProtocolsDatabase
 {
