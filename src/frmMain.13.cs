@@ -797,11 +797,5 @@ namespace PCComm
             BrakUrzadzen,
             OK
         }
-
-        private enum rodzajPlikuTXT
-        {
-            C1C3,
-            C2
-        }
     }
 }
