@@ -430,7 +430,7 @@ namespace PCComm
                         DisplayData(MessageType.Normal, "comPort.Read(comBuffer, 0, bytes) - failed\n");
                     }
                     la = bufor.Length;
-                    bufor = Converters.ResizeArray(bufor, la + bytes);
+                    bufor = (byte[])Converters.ResizeArray(bufor, la + bytes);
                     for (var i = 0; i < bytes; i++)
                     {
                         bufor[la + i] = comBuffer[i];
@@ -474,7 +474,7 @@ namespace PCComm
                     if (portOpen)
                         comPort.Read(comBuffer, 0, bytes);
                     int la = bufor.Length;
-                    bufor = Converters.ResizeArray(bufor, la + bytes);
+                    bufor = (byte[])Converters.ResizeArray(bufor, la + bytes);
                     for (int i = 0; i < bytes; i++)
                         bufor[la + i] = comBuffer[i];
 

@@ -116,7 +116,7 @@ namespace PCComm
         /// <summary>
         /// The same digits with no separator: {0x0A, 0xFF} gives "0AFF".
         /// </summary>
-        public static string ByteToHexWithoutSpace(byte[] comByte)                                                              //Method for byte-hex conversion
+        public static string ByteToHexWithoutSpace(this byte[] comByte)                                                            //Method for byte-hex conversion
         {
             StringBuilder builder = new StringBuilder(comByte.Length * 3);
             foreach (byte data in comByte)
@@ -138,7 +138,7 @@ namespace PCComm
             return newArray;
         }
 
-        public static byte[] subArray(byte[] tablica, int index, int count)
+        public static byte[] subArray(this byte[] tablica, int index, int count)
         {
             byte[] result = new byte[count];
             // When the range runs past the end, the whole result is 0xFF, never a partial copy.

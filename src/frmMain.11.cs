@@ -166,7 +166,7 @@ namespace PCComm {
 		/// Tries each key on a fresh copy of the packet and returns the first copy whose decrypted
 		/// segment starts with 0x2F 0x2F. Returns an empty array when no key passes.
 		/// </summary>
-		private byte[] Decode(byte[] pakiet, int encoded_data_start_index, long acc_index, List<byte[]> keys, Decryption.Manufacturer man = Decryption.Manufacturer.Welnotix)
+		private byte[] Decode(byte[] pakiet, int encoded_data_start_index, long acc_index, List<byte[]> keys, Decryption.Manufacturer man = Decryption.Manufacturer.Bmeters)
 		{
 			foreach(var key in keys)
 			{
@@ -202,10 +202,10 @@ namespace PCComm {
 			var keys = new List<byte[]>();
 			// Keys are tried in this order and the first one yielding 0x2F 0x2F wins, so the order
 			// matters when more than one could pass.
-			keys.Add(PCComm.Helpers.Converters.HexToByte(PCComm.Helpers.StaticValues.LANDIS_T330_KEY));
+			keys.Add(Converters.HexToByte(PCComm.Helpers.StaticValues.LANDIS_T330_KEY));
 			// zero key
 			keys.Add(new byte[16]);
-			keys.Add(PCComm.Helpers.Converters.HexToByte(PCComm.Helpers.StaticValues.LANDIS_T230_KEY));
+			keys.Add(Converters.HexToByte(PCComm.Helpers.StaticValues.LANDIS_T230_KEY));
 
 			var data = this.Decode(data2Decode, encoded_data_start_index, acc_index, keys, Decryption.Manufacturer.Landis);
 			// On failure pakiet is left as received.
@@ -300,7 +300,7 @@ namespace PCComm {
 				case KeyPolicy.Global:
 					return comm.AES_Key;
 				case KeyPolicy.Additional:
-					return comm.WelnotixCryptoHansaB;
+					return comm.BmetersCryptoHansaB;
 				default:
 					return comm.AES_Key;
 			}
@@ -313,7 +313,7 @@ namespace PCComm {
 
 			// The fields are filled and the entry is listed before this check. A configuration
 			// carrying the Additional key is therefore still listed, but its key is not stored.
-			if(configuration.Key.SequenceEqual(comm.WelnotixCryptoHansaB))
+			if(configuration.Key.SequenceEqual(comm.BmetersCryptoHansaB))
 				return false;
 
 			// Removing the old entry first keeps one key per serial.

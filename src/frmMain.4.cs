@@ -26,7 +26,7 @@ namespace PCComm
         {
             // In this mode the list is dropped after confirmation without being saved. In the
             // branch below it is saved through btZapisz_Click first.
-            if (chWelnotixMode.Checked)
+            if (chBmetersMode.Checked)
             {
                 if (MessageBox.Show(ed("langNowaLista"), ed("langUwaga"), MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
                 {

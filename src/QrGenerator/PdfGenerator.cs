@@ -13,6 +13,7 @@ namespace PCComm.QrGenerator
 
         public PdfGenerator()
         {
+            FontResolver.Register();
 
         }
 
@@ -30,7 +31,7 @@ namespace PCComm.QrGenerator
                 XImage img = XImage.FromStream(ms);
                 gfx.DrawImage(img, 13, 23, 170, 170);
 
-                XFont font = new XFont("Verdana", 10, XFontStyle.Bold);
+                XFont font = new XFont("Verdana", 10, XFontStyleEx.Bold);
                 gfx.DrawString(line1info, font, XBrushes.Black, new XRect(13, 7, 170, 30), XStringFormats.TopRight);
                 gfx.DrawString(line2info, font, XBrushes.Black, new XRect(13, 7, 170, 30), XStringFormats.TopLeft);
         }
