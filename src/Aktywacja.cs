@@ -159,7 +159,7 @@ namespace PCComm
         {
             m_.zapiszWRejestrzeKluczAktywacji((tbKey1.Text + tbKey2.Text + tbKey3.Text + tbKey4.Text).ToUpper());
             m_.programAktywowany = true;
-            LicenseValidator.CreateActivationSetAfterActivation(SoftwareType.ComHydroCMD);
+            ActivationHelper.CreateActivationSetAfterActivation(m_.kluczRejestru);
 
             Close();
         }
