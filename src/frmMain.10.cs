@@ -25,37 +25,37 @@ namespace PCComm
             var parts = new List<string>();
 
             if (status.BitA1)
-                parts.Add(Translator.Get("landisA1"));
+                parts.Add(ed("landisA1"));
 
             if (status.BitA0)
-                parts.Add(Translator.Get("landisA0"));
+                parts.Add(ed("landisA0"));
 
             if (status.BitD1)
-                parts.Add(Translator.Get("landisD1"));
+                parts.Add(ed("landisD1"));
 
             if (status.BitD0)
-                parts.Add(Translator.Get("landisD0"));
+                parts.Add(ed("landisD0"));
 
             if (status.BitE3)
-                parts.Add(Translator.Get("landisE3"));
+                parts.Add(ed("landisE3"));
 
             if (status.BitE2)
-                parts.Add(Translator.Get("landisE2"));
+                parts.Add(ed("landisE2"));
 
             if (status.BitE1)
-                parts.Add(Translator.Get("landisE1"));
+                parts.Add(ed("landisE1"));
 
             if (status.BitE0)
-                parts.Add(Translator.Get("landisE0"));
+                parts.Add(ed("landisE0"));
 
             if (status.BitF3)
-                parts.Add(Translator.Get("landisF3"));
+                parts.Add(ed("landisF3"));
 
             if (status.BitF2)
-                parts.Add(Translator.Get("landisF2"));
+                parts.Add(ed("landisF2"));
 
             if (status.BitF1)
-                parts.Add(Translator.Get("landisF1"));
+                parts.Add(ed("landisF1"));
 
             return string.Join(", ", parts);
         }
@@ -78,13 +78,13 @@ namespace PCComm
             try
             {
                 labLicznikOdczytow.Text =
-                    Translator.Get("langOdczytowWBuforze") + (comm.listaOdczytow.Count + comm.kamstrupBuffer.Count()).ToString() + "\n";
+                    ed("langOdczytowWBuforze") + (comm.listaOdczytow.Count + comm.kamstrupBuffer.Count()).ToString() + "\n";
 
-                DataGridViewColumn tmpIdx = gvOdczyty.Columns[Translator.Get("langodczytyCieplo")];
+                DataGridViewColumn tmpIdx = gvOdczyty.Columns[ed("langodczytyCieplo")];
 
                 if (tmpIdx != null)
                 {
-                    int energiaIdx = gvOdczyty.Columns[Translator.Get("langodczytyCieplo")].Index;       //odczyt energii cieplnej
+                    int energiaIdx = gvOdczyty.Columns[ed("langodczytyCieplo")].Index;       //odczyt energii cieplnej
 
                     int j = 0;
 
@@ -112,8 +112,8 @@ namespace PCComm
                     for (int j = 0; j < odczytyTab.Rows.Count; j++)        // sprawdz w wierszach w dataTable
                     {
                         string numerRadio = "";
-                        if (odczytyTab.Rows[j][odczytyTab.Columns[Translator.Get("langgvListaRadioNR")].Ordinal].ToString().Length >= 8)
-                            numerRadio = odczytyTab.Rows[j][odczytyTab.Columns[Translator.Get("langgvListaRadioNR")].Ordinal].ToString();
+                        if (odczytyTab.Rows[j][odczytyTab.Columns[ed("langgvListaRadioNR")].Ordinal].ToString().Length >= 8)
+                            numerRadio = odczytyTab.Rows[j][odczytyTab.Columns[ed("langgvListaRadioNR")].Ordinal].ToString();
 
                         if (readingsToProcess[ii].RadioNo == numerRadio)                     // wsadz odczyt do tabeli jezeli pasuje do odczytu
                         {
@@ -203,8 +203,8 @@ namespace PCComm
                         roboczyNumerRadio = numerRadio;
 
                         string radioj = "";
-                        if (odczytyTab.Rows[j][odczytyTab.Columns[Translator.Get("langgvListaRadioNR")].Ordinal].ToString().Length >= 8)
-                            radioj = odczytyTab.Rows[j][odczytyTab.Columns[Translator.Get("langgvListaRadioNR")].Ordinal].ToString();
+                        if (odczytyTab.Rows[j][odczytyTab.Columns[ed("langgvListaRadioNR")].Ordinal].ToString().Length >= 8)
+                            radioj = odczytyTab.Rows[j][odczytyTab.Columns[ed("langgvListaRadioNR")].Ordinal].ToString();
                         if (numerRadio == radioj) // wsadz odczyt do tabeli jezeli pasuje do odczytu
                         {
 
@@ -284,7 +284,7 @@ namespace PCComm
                     kierunekdupika = 0;
                 if (dupik == 0)
                     kierunekdupika = 1;
-                this.Text = Translator.Get("langNazwaGlownejFormatki") + "   " + kreseczki;
+                this.Text = ed("langNazwaGlownejFormatki") + "   " + kreseczki;
             }
             policzOdczytyIBufor();
 
@@ -296,7 +296,7 @@ namespace PCComm
 
             if (btAESoptionsUnlocker.ImageIndex == 0)
             {
-                if (MessageBox.Show(Translator.Get("langAreYouSureToUnlock"), Translator.Get("langUwaga"), MessageBoxButtons.YesNo, MessageBoxIcon.Warning) ==
+                if (MessageBox.Show(ed("langAreYouSureToUnlock"), ed("langUwaga"), MessageBoxButtons.YesNo, MessageBoxIcon.Warning) ==
                     DialogResult.Yes)
                 {
                     btAESoptionsUnlocker.ImageIndex = 1;

@@ -396,6 +396,27 @@ namespace PCComm
             return comm.d[indeks][(int) comm.wybranyJezyk];
 	    }
 
+        // Texts of the dictionary on the window and the grid headers. Runs before PrzygotujDataSet:
+        // the table columns take the gvOdczyty headers as names and the code finds them through ed().
+        private void PrzetlumaczKontrolki()
+        {
+            Text = ed("langNazwaGlownejFormatki");
+            // The first eight columns of both grids are the list's columns, in the same order.
+            string[] kluczeListy = { "langgvListaID", "langgvListaWodomierzNR", "langgvListaRadioNR", "langgvListaUliNrBud",
+                "langgvListaNr", "langgvListaNazwisko", "langgvListaImie", "langgvListaMiasto" };
+            for (int k = 0; k < kluczeListy.Length; k++)
+            {
+                gvLista.Columns[k].HeaderText = ed(kluczeListy[k]);
+                gvOdczyty.Columns[k].HeaderText = ed(kluczeListy[k]);
+            }
+            foreach (DataGridViewColumn kol in gvOdczyty.Columns)
+                if (comm.d.ContainsKey("lang" + kol.Name)) kol.HeaderText = ed("lang" + kol.Name);
+            odczytyDescription.HeaderText = ed("langOdczytyColUwagi");
+            odczytyAlarmTimer.HeaderText = ed("langodczytyAlarmZegara");
+            odczytyImpuls1Historia1.HeaderText = ed("OdczytyImpuls1Historia1");
+            odczytyImpuls2Historia1.HeaderText = ed("OdczytyImpuls2Historia1");
+        }
+
         //initial dictionary with words and sentences
 	    private void WczytajTlumaczenieZPliku()
 	    {
