@@ -144,6 +144,18 @@ namespace PCComm
             }
         }
 
+        /// <summary>
+        /// The stored key goes through the same boxes and weryfikuj as a typed one; true when "Next" is enabled.
+        /// </summary>
+        public bool SprawdzKlucz(string klucz)
+        {
+            tbKey1.Text = klucz.Substring(0, Math.Min(4, klucz.Length));
+            tbKey2.Text = klucz.Length > 4 ? klucz.Substring(4, Math.Min(4, klucz.Length - 4)) : "";
+            tbKey3.Text = klucz.Length > 8 ? klucz.Substring(8, Math.Min(4, klucz.Length - 8)) : "";
+            tbKey4.Text = klucz.Length > 12 ? klucz.Substring(12) : "";
+            return btDalej.Enabled;
+        }
+
         private void tbKey3_TextChanged(object sender, EventArgs e)
         {
             if (tbKey3.Text.Length == 4) tbKey4.Focus();

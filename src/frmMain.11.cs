@@ -11,6 +11,7 @@ using System.Data.Common;
 using System.Net.NetworkInformation;
 
 
+using PCComm.Common;
 using PCComm.Helpers;
 using PCComm.Models;
 using PCComm.QrGenerator;

@@ -17,6 +17,7 @@ using Npgsql;
 using BMeters.Crypto;
 using PdfSharp.Pdf;
 using PdfSharp.Drawing;
+using PCComm.Common;
 using PCComm.Models;
 using PCComm.ProtocolsDatabase;
 using System.Linq;

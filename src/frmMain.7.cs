@@ -570,6 +570,7 @@ namespace PCComm
         private void frmMain_Shown(object sender, EventArgs e)
         {
             this.Activate();
+            ShowMessageForOldSystems();
         }
 
         private void tabProgram_Leave(object sender, EventArgs e)

@@ -221,6 +221,7 @@ namespace PCComm
         private System.Windows.Forms.DataGridViewTextBoxColumn CieplomierzNr;
         private System.Windows.Forms.DataGridViewTextBoxColumn radio;
         private System.Windows.Forms.DataGridViewTextBoxColumn ulica;
+        private System.Windows.Forms.DataGridViewTextBoxColumn nr;
         private System.Windows.Forms.DataGridViewTextBoxColumn nazwisko;
         private System.Windows.Forms.DataGridViewTextBoxColumn imie;
         private System.Windows.Forms.DataGridViewTextBoxColumn miasto;
