@@ -34,27 +34,28 @@ namespace PCComm.Helpers
             client.DeliveryMethod = SmtpDeliveryMethod.Network;
             client.Credentials = new NetworkCredential("readings-test@readings-portal.example", "<SMTP_PASSWORD>");
 
-            MailMessage message = new MailMessage("noreply@readings-portal.example", adresat, temat, tresc);
-            message.BodyEncoding = Encoding.UTF8;
-            message.SubjectEncoding = Encoding.UTF8;
-            message.DeliveryNotificationOptions = DeliveryNotificationOptions.OnFailure;
-            foreach (string filename in zalaczniki) //pomijamy puste ścieżki i pliki, których nie ma
-            {
-                if (String.IsNullOrEmpty(filename) || !File.Exists(filename)) continue;
-
-                Attachment data = new Attachment(filename);
-                System.Net.Mime.ContentDisposition disposition = data.ContentDisposition;
-                disposition.CreationDate = File.GetCreationTime(filename);
-                disposition.ModificationDate = File.GetLastWriteTime(filename);
-                disposition.ReadDate = File.GetLastAccessTime(filename);
-                disposition.FileName = Path.GetFileName(filename);
-                disposition.Size = new FileInfo(filename).Length;
-                disposition.DispositionType = System.Net.Mime.DispositionTypeNames.Attachment;
-                message.Attachments.Add(data);
-            }
-
+            MailMessage message = null;
             try
             {
+                message = new MailMessage("noreply@readings-portal.example", adresat, temat, tresc);
+                message.BodyEncoding = Encoding.UTF8;
+                message.SubjectEncoding = Encoding.UTF8;
+                message.DeliveryNotificationOptions = DeliveryNotificationOptions.OnFailure;
+                foreach (string filename in zalaczniki) //pomijamy puste ścieżki i pliki, których nie ma
+                {
+                    if (String.IsNullOrEmpty(filename) || !File.Exists(filename)) continue;
+
+                    Attachment data = new Attachment(filename);
+                    System.Net.Mime.ContentDisposition disposition = data.ContentDisposition;
+                    disposition.CreationDate = File.GetCreationTime(filename);
+                    disposition.ModificationDate = File.GetLastWriteTime(filename);
+                    disposition.ReadDate = File.GetLastAccessTime(filename);
+                    disposition.FileName = Path.GetFileName(filename);
+                    disposition.Size = new FileInfo(filename).Length;
+                    disposition.DispositionType = System.Net.Mime.DispositionTypeNames.Attachment;
+                    message.Attachments.Add(data);
+                }
+
                 client.Send(message);
             }
             catch (Exception ex)
@@ -64,7 +65,7 @@ namespace PCComm.Helpers
             }
             finally
             {
-                message.Dispose(); //zwalnia pliki załączników
+                if (message != null) message.Dispose(); //zwalnia pliki załączników
             }
 
             return smr;
