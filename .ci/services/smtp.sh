@@ -13,8 +13,6 @@ KEY=/etc/postfix/pccomm-smtp.key
 
 grep -qE "^127\.0\.0\.1[[:space:]]+$HOST([[:space:]]|\$)" /etc/hosts || echo "127.0.0.1 $HOST" >> /etc/hosts
 
-echo "postfix postfix/main_mailer_type select Local only" | debconf-set-selections
-echo "postfix postfix/mailname string localhost" | debconf-set-selections
 apt-get install -y -qq -o DPkg::Lock::Timeout=600 postfix openssl ca-certificates >/dev/null
 
 # Certificate for the server name, trusted by the system store and (through ca-certificates-mono's hook) by Mono.
@@ -45,7 +43,9 @@ postconf -M "submission/inet=submission inet n - n - - smtpd"
 postconf -P "submission/inet/smtpd_tls_security_level=encrypt"
 newaliases
 
-if postfix status >/dev/null 2>&1; then postfix reload >/dev/null 2>&1; else postfix start >/dev/null 2>&1; fi
+# a restart, not a reload: inet_interfaces changes only on start
+if postfix status >/dev/null 2>&1; then postfix stop >/dev/null 2>&1; fi
+postfix start >/dev/null 2>&1
 for _ in $(seq 1 30); do
     (exec 3<>/dev/tcp/127.0.0.1/587) 2>/dev/null && break
     sleep 1
