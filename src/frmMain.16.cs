@@ -169,6 +169,8 @@ namespace PCComm
             if (File.Exists(plikBufora)) wczytajPlikBufora(plikBufora);
 
             if (liczKonfiguracjeWRejestrze() > 0) btResetSettings_Click(this, EventArgs.Empty);
+            hydrocalM4Control1.GenerateAesKeyForPolicy = GenerateAesKeyForPolicy;
+            hydrocalM4Control1.M4Configured = M4Configured;
             comm.PrepareAdditional();
             fazaLadowaniaProgramu = false;
         }
@@ -329,6 +331,17 @@ namespace PCComm
         private void chUkrywajOdczytane_CheckedChanged(object sender, EventArgs e)
         {
             ukrywanie = chUkrywajOdczytane.Checked;
+        }
+
+        // Odczyt on-line (pobieranie buforów z serwera, panelOdczytyOnline) albo walk-by (odbiornik radiowy).
+        private void btTrybOdczytu_OnLine_Click(object sender, EventArgs e)
+        {
+            panelOdczytyOnline.Visible = true;
+        }
+
+        private void btTrybOdczytu_WalkBy_Click(object sender, EventArgs e)
+        {
+            panelOdczytyOnline.Visible = false;
         }
 
         private void btPrzypiszOdczytyZPliku_Click(object sender, EventArgs e)
