@@ -172,6 +172,7 @@ namespace PCComm
             hydrocalM4Control1.GenerateAesKeyForPolicy = GenerateAesKeyForPolicy;
             hydrocalM4Control1.M4Configured = M4Configured;
             comm.PrepareAdditional();
+            czasAktualny.Enabled = true;
             fazaLadowaniaProgramu = false;
         }
 
