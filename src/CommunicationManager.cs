@@ -307,12 +307,26 @@ namespace PCComm
                 comPort.Parity = parameters.Parity;
                 comPort.PortName = _portName;
                 comPort.Open();
+                // Mono's SerialPort never raises DataReceived: there a thread hands what arrives to the same handler.
+                if (Type.GetType("Mono.Runtime") != null) new Thread(NasluchPortuMono) { IsBackground = true }.Start();
                 return true;
             }
             catch (Exception ex)
             {
                 DisplayData(MessageType.Error, ex.Message);
                 return false;
+            }
+        }
+
+        private void NasluchPortuMono()
+        {
+            while (comPort.IsOpen)
+            {
+                int bajty;
+                try { bajty = comPort.BytesToRead; }
+                catch (Exception) { break; } // port zamknięty w międzyczasie
+                if (bajty > 0) comPort_DataReceived(comPort, null);
+                Thread.Sleep(20);
             }
         }
 
@@ -607,7 +621,7 @@ namespace PCComm
                         {
                             if (pojedynczy_pakiet[13] == 0)
                             {
-                                if ((blokadaProgramowania == false && KonfiguracjaPonizej10LatBaterii == false) || wybranoTXH == false)
+                                if (!(blokadaProgramowania == false && KonfiguracjaPonizej10LatBaterii == false) || wybranoTXH == false)
                                 {
                                     //odczytano prosbe o konfiguracje, ale konfiguracja jest zablokowana - nie zawsze to wyswietlaj, tylko wtedy gdy jest sie w zakladce USTAWIENIA
                                     komunikaty.Add(DateTime.Now.ToLongTimeString() + "." + DateTime.Now.Millisecond.ToString() + " " + configurationRequestReceived + ", config locked\n");
@@ -714,7 +728,7 @@ namespace PCComm
                         {
                             if (pojedynczy_pakiet[13] == 0)
                             {
-                                if ((blokadaProgramowania == false && KonfiguracjaPonizej10LatBaterii == false) || wybranoQualcosonic == false)
+                                if (!(blokadaProgramowania == false && KonfiguracjaPonizej10LatBaterii == false) || wybranoQualcosonic == false)
                                 {
                                     //odczytano prosbe o konfiguracje, ale konfiguracja jest zablokowana - nie zawsze to wyswietlaj, tylko wtedy gdy jest sie w zakladce USTAWIENIA
                                     komunikaty.Add(DateTime.Now.ToLongTimeString() + "." + DateTime.Now.Millisecond.ToString() + " " + configurationRequestReceived + ", config locked\n");
@@ -847,7 +861,7 @@ namespace PCComm
                         {
                             if (pojedynczy_pakiet.Length == 13 && pojedynczy_pakiet[12] == 0)
                             {
-                                if ((blokadaProgramowania == false && KonfiguracjaPonizej10LatBaterii == false) || wybranoHydrosplitM3 == false)
+                                if (!(blokadaProgramowania == false && KonfiguracjaPonizej10LatBaterii == false) || wybranoHydrosplitM3 == false)
                                 {
                                     //odczytano prosbe o konfiguracje, ale konfiguracja jest zablokowana - nie zawsze to wyswietlaj, tylko wtedy gdy jest sie w zakladce USTAWIENIA
                                     komunikaty.Add(DateTime.Now.ToLongTimeString() + "." + DateTime.Now.Millisecond.ToString() + " " + configurationRequestReceived + ", config locked\n");
@@ -968,7 +982,7 @@ namespace PCComm
                     else if (type == ReadingType.TXE)
                     {
 
-                        if ((blokadaProgramowania == false && KonfiguracjaPonizej10LatBaterii == false) || wybranoTXE == false)
+                        if (!(blokadaProgramowania == false && KonfiguracjaPonizej10LatBaterii == false) || wybranoTXE == false)
                         {
                             //odczytano prosbe o konfiguracje, ale konfiguracja jest zablokowana - nie zawsze to wyswietlaj, tylko wtedy gdy jest sie w zakladce USTAWIENIA
                             komunikaty.Add(DateTime.Now.ToLongTimeString() + "." + DateTime.Now.Millisecond.ToString() + " " + configurationRequestReceived + ", config locked\n");
@@ -1055,7 +1069,7 @@ namespace PCComm
                         {
                             if (pojedynczy_pakiet.Length == 13)
                             {
-                                if ((blokadaProgramowania == false && KonfiguracjaPonizej10LatBaterii == false) || wybranoTXEOMS == false)
+                                if (!(blokadaProgramowania == false && KonfiguracjaPonizej10LatBaterii == false) || wybranoTXEOMS == false)
                                 {
                                     //odczytano prosbe o konfiguracje, ale konfiguracja jest zablokowana - nie zawsze to wyswietlaj, tylko wtedy gdy jest sie w zakladce USTAWIENIA
                                     komunikaty.Add(DateTime.Now.ToLongTimeString() + "." + DateTime.Now.Millisecond.ToString() + " " + configurationRequestReceived + ", config locked\n");
