@@ -1,5 +1,5 @@
 // Stand-in for ST's CR95HF USB NFC reader (the CR95HF.dll wrapper CR95HFClass): a device that is not here.
-// It reports a connected reader and answers the ISO15693 requests MyNFCCommand sends (ST mailbox commands
+// It reports a connected reader (CR95HFClass.Connected = false unplugs it) and answers the ISO15693 requests MyNFCCommand sends (ST mailbox commands
 // 0xAD/0xAE/0xAA/0xAC) from a small in-memory Hydrocal M4 tag (CR95HFClass.Tag), in the CR95HF reply format
 // "80" <length> <response> <CRC-16 LSB first> <status 00>.
 using System;
@@ -73,10 +73,13 @@ namespace PCComm.TX4Configuration.NFC
     {
         public static M4Tag Tag { get; set; } = new M4Tag();
 
+        /// <summary>False: the reader is unplugged.</summary>
+        public static bool Connected { get; set; } = true;
+
         /// <summary>0 = reader connected.</summary>
         public int CR95HF_USBhandlecheck()
         {
-            return 0;
+            return Connected ? 0 : 1;
         }
 
         public int CR95HF_SendReceive(StringBuilder request, StringBuilder reply)
