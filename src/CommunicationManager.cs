@@ -1116,6 +1116,7 @@ namespace PCComm
                                     wys[28] = pakietProgramowania_TXE[18];
                                     wys[29] = pakietProgramowania_TXE[19];
 
+                                    Array.Copy(pojedynczy_pakiet, 2, adresProgramowania, 0, adresProgramowania.Length);
                                     uint tmp = adresProgramowania[5] + adresProgramowania[4] * 0x100u + adresProgramowania[3] * 0x10000u + adresProgramowania[2] * 0x1000000u;
 
                                     string tmp2 = Converters.ByteToHexWithoutSpace(new byte[] { pojedynczy_pakiet[7], pojedynczy_pakiet[6], pojedynczy_pakiet[5], pojedynczy_pakiet[4] });
