@@ -219,6 +219,7 @@ namespace PCComm
             if (hasloSerwera.Length > 0) tbMailPassword.Text = StringUtil.Decrypt(hasloSerwera);
             chHydrolinkOnline1BuforNaDobe.Checked = flaga(regKey, "serverOneBufferDaily", chHydrolinkOnline1BuforNaDobe.Checked);
             cbPredefiniowanyZestawDanych.Text = kodPredefiniowany = regKey.GetValue("PredefinedDataFormat", cbPredefiniowanyZestawDanych.Text).ToString();
+            btWczytajPredefiniowane.Visible = kodPredefiniowany == "ABB-D-001"; // zestaw wybrany w konfiguracji (po restarcie): przycisk na zakładce Start
 
             comm.hasloUzytkownika = Converters.HexToByte(regKey.GetValue("bmtkey", "000000000000").ToString());
             chHasloUstalone.Checked = jestHaslo();

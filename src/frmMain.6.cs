@@ -767,7 +767,7 @@ namespace PCComm
                                     // Every data line needs at least nine fields. A shorter line
                                     // throws, the catch below shows the exception, and rows added
                                     // before it stay in the list.
-                                    gvLista.Rows.Add(nowy[0], nowy[1], nowy[2], nowy[3], nowy[4], nowy[5], nowy[6], nowy[7], nowy[8]);
+                                    gvLista.Rows.Add(new object[] { nowy[0], nowy[1], nowy[2], nowy[3], nowy[4], nowy[5], nowy[6], nowy[7], nowy[8] }.Take(gvLista.ColumnCount).ToArray()); // Mono: nadmiarowa wartość rzuca wyjątek
                                 }
 
                         }//while
