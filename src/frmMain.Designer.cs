@@ -607,7 +607,7 @@ namespace PCComm
             // label9
             // 
             this.label9.AutoSize = true;
-            this.label9.Location = new System.Drawing.Point(10, 23);
+            this.label9.Location = new System.Drawing.Point(10, 21);
             this.label9.Name = "label9";
             this.label9.Size = new System.Drawing.Size(22, 16);
             this.label9.TabIndex = 0;
@@ -616,73 +616,73 @@ namespace PCComm
             // cbKolumnaID
             // 
             this.cbKolumnaID.FormattingEnabled = true;
-            this.cbKolumnaID.Location = new System.Drawing.Point(170, 20);
+            this.cbKolumnaID.Location = new System.Drawing.Point(135, 18);
             this.cbKolumnaID.Name = "cbKolumnaID";
-            this.cbKolumnaID.Size = new System.Drawing.Size(170, 24);
+            this.cbKolumnaID.Size = new System.Drawing.Size(165, 24);
             this.cbKolumnaID.TabIndex = 1;
             // 
             // cbKolumnaMiasto
             // 
             this.cbKolumnaMiasto.FormattingEnabled = true;
-            this.cbKolumnaMiasto.Location = new System.Drawing.Point(170, 202);
+            this.cbKolumnaMiasto.Location = new System.Drawing.Point(135, 193);
             this.cbKolumnaMiasto.Name = "cbKolumnaMiasto";
-            this.cbKolumnaMiasto.Size = new System.Drawing.Size(170, 24);
+            this.cbKolumnaMiasto.Size = new System.Drawing.Size(165, 24);
             this.cbKolumnaMiasto.TabIndex = 8;
             // 
             // cbKolumnaImie
             // 
             this.cbKolumnaImie.FormattingEnabled = true;
-            this.cbKolumnaImie.Location = new System.Drawing.Point(170, 176);
+            this.cbKolumnaImie.Location = new System.Drawing.Point(135, 168);
             this.cbKolumnaImie.Name = "cbKolumnaImie";
-            this.cbKolumnaImie.Size = new System.Drawing.Size(170, 24);
+            this.cbKolumnaImie.Size = new System.Drawing.Size(165, 24);
             this.cbKolumnaImie.TabIndex = 7;
             // 
             // cbKolumnaNazwisko
             // 
             this.cbKolumnaNazwisko.FormattingEnabled = true;
-            this.cbKolumnaNazwisko.Location = new System.Drawing.Point(170, 150);
+            this.cbKolumnaNazwisko.Location = new System.Drawing.Point(135, 143);
             this.cbKolumnaNazwisko.Name = "cbKolumnaNazwisko";
-            this.cbKolumnaNazwisko.Size = new System.Drawing.Size(170, 24);
+            this.cbKolumnaNazwisko.Size = new System.Drawing.Size(165, 24);
             this.cbKolumnaNazwisko.TabIndex = 6;
             // 
             // cbKolumnaNr
             // 
             this.cbKolumnaNr.FormattingEnabled = true;
-            this.cbKolumnaNr.Location = new System.Drawing.Point(170, 124);
+            this.cbKolumnaNr.Location = new System.Drawing.Point(135, 118);
             this.cbKolumnaNr.Name = "cbKolumnaNr";
-            this.cbKolumnaNr.Size = new System.Drawing.Size(170, 24);
+            this.cbKolumnaNr.Size = new System.Drawing.Size(165, 24);
             this.cbKolumnaNr.TabIndex = 5;
             // 
             // cbKolumnaUlica
             // 
             this.cbKolumnaUlica.FormattingEnabled = true;
-            this.cbKolumnaUlica.Location = new System.Drawing.Point(170, 98);
+            this.cbKolumnaUlica.Location = new System.Drawing.Point(135, 93);
             this.cbKolumnaUlica.Name = "cbKolumnaUlica";
-            this.cbKolumnaUlica.Size = new System.Drawing.Size(170, 24);
+            this.cbKolumnaUlica.Size = new System.Drawing.Size(165, 24);
             this.cbKolumnaUlica.TabIndex = 4;
             // 
             // cbKolumnaRadioNr
             // 
             this.cbKolumnaRadioNr.FormattingEnabled = true;
-            this.cbKolumnaRadioNr.Location = new System.Drawing.Point(170, 72);
+            this.cbKolumnaRadioNr.Location = new System.Drawing.Point(135, 68);
             this.cbKolumnaRadioNr.Name = "cbKolumnaRadioNr";
-            this.cbKolumnaRadioNr.Size = new System.Drawing.Size(170, 24);
+            this.cbKolumnaRadioNr.Size = new System.Drawing.Size(165, 24);
             this.cbKolumnaRadioNr.TabIndex = 3;
             this.cbKolumnaRadioNr.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.cbKolumnaRadioNr_KeyPress);
             // 
             // cbKolumnaNrWodomierza
             // 
             this.cbKolumnaNrWodomierza.FormattingEnabled = true;
-            this.cbKolumnaNrWodomierza.Location = new System.Drawing.Point(170, 46);
+            this.cbKolumnaNrWodomierza.Location = new System.Drawing.Point(135, 43);
             this.cbKolumnaNrWodomierza.Name = "cbKolumnaNrWodomierza";
-            this.cbKolumnaNrWodomierza.Size = new System.Drawing.Size(170, 24);
+            this.cbKolumnaNrWodomierza.Size = new System.Drawing.Size(165, 24);
             this.cbKolumnaNrWodomierza.TabIndex = 2;
             this.cbKolumnaNrWodomierza.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.cbKolumnaNrWodomierza_KeyPress);
             // 
             // labKolumnaMiasto
             // 
             this.labKolumnaMiasto.AutoSize = true;
-            this.labKolumnaMiasto.Location = new System.Drawing.Point(10, 205);
+            this.labKolumnaMiasto.Location = new System.Drawing.Point(10, 196);
             this.labKolumnaMiasto.Name = "labKolumnaMiasto";
             this.labKolumnaMiasto.Size = new System.Drawing.Size(53, 16);
             this.labKolumnaMiasto.TabIndex = 15;
@@ -691,7 +691,7 @@ namespace PCComm
             // labKolumnaImie
             // 
             this.labKolumnaImie.AutoSize = true;
-            this.labKolumnaImie.Location = new System.Drawing.Point(10, 179);
+            this.labKolumnaImie.Location = new System.Drawing.Point(10, 171);
             this.labKolumnaImie.Name = "labKolumnaImie";
             this.labKolumnaImie.Size = new System.Drawing.Size(36, 16);
             this.labKolumnaImie.TabIndex = 14;
@@ -700,7 +700,7 @@ namespace PCComm
             // labKolumnaNazwisko
             // 
             this.labKolumnaNazwisko.AutoSize = true;
-            this.labKolumnaNazwisko.Location = new System.Drawing.Point(10, 153);
+            this.labKolumnaNazwisko.Location = new System.Drawing.Point(10, 146);
             this.labKolumnaNazwisko.Name = "labKolumnaNazwisko";
             this.labKolumnaNazwisko.Size = new System.Drawing.Size(73, 16);
             this.labKolumnaNazwisko.TabIndex = 13;
@@ -709,7 +709,7 @@ namespace PCComm
             // labKolumnaNr
             // 
             this.labKolumnaNr.AutoSize = true;
-            this.labKolumnaNr.Location = new System.Drawing.Point(10, 127);
+            this.labKolumnaNr.Location = new System.Drawing.Point(10, 121);
             this.labKolumnaNr.Name = "labKolumnaNr";
             this.labKolumnaNr.Size = new System.Drawing.Size(106, 16);
             this.labKolumnaNr.TabIndex = 12;
@@ -718,7 +718,7 @@ namespace PCComm
             // labKolumnaUlica
             // 
             this.labKolumnaUlica.AutoSize = true;
-            this.labKolumnaUlica.Location = new System.Drawing.Point(10, 101);
+            this.labKolumnaUlica.Location = new System.Drawing.Point(10, 96);
             this.labKolumnaUlica.Name = "labKolumnaUlica";
             this.labKolumnaUlica.Size = new System.Drawing.Size(104, 16);
             this.labKolumnaUlica.TabIndex = 11;
@@ -727,7 +727,7 @@ namespace PCComm
             // labKolumnaRadioNr
             // 
             this.labKolumnaRadioNr.AutoSize = true;
-            this.labKolumnaRadioNr.Location = new System.Drawing.Point(10, 75);
+            this.labKolumnaRadioNr.Location = new System.Drawing.Point(10, 71);
             this.labKolumnaRadioNr.Name = "labKolumnaRadioNr";
             this.labKolumnaRadioNr.Size = new System.Drawing.Size(66, 16);
             this.labKolumnaRadioNr.TabIndex = 10;
@@ -736,7 +736,7 @@ namespace PCComm
             // labKolumnaNrWodomierza
             // 
             this.labKolumnaNrWodomierza.AutoSize = true;
-            this.labKolumnaNrWodomierza.Location = new System.Drawing.Point(10, 49);
+            this.labKolumnaNrWodomierza.Location = new System.Drawing.Point(10, 46);
             this.labKolumnaNrWodomierza.Name = "labKolumnaNrWodomierza";
             this.labKolumnaNrWodomierza.Size = new System.Drawing.Size(120, 16);
             this.labKolumnaNrWodomierza.TabIndex = 9;
