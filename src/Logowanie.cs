@@ -22,7 +22,7 @@ namespace PCComm
 
         private void btZaloguj_Click(object sender, EventArgs e)
         {
-            string plikKont = Path.Combine(Application.StartupPath, "Resources", "users.txt");
+            string plikKont = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Resources", "users.txt");
             string login = tbLogin.Text.Trim();
             string hash = m_parent.CalculateMD5Hash(tbHaslo.Text.Trim());
 
