@@ -16,7 +16,7 @@ mkdir -p "$ROOT/updates/pl" "$ROOT/updates/en"
 
 serwuje() { python3 -c "import urllib.request; urllib.request.urlopen('http://127.0.0.1/updates/pl/', timeout=3)" 2>/dev/null; }
 if ! serwuje; then
-    if ss -ltn | grep -qE '127\.0\.0\.1:80 |0\.0\.0\.0:80 |\*:80 '; then
+    if python3 -c "import socket; socket.create_connection(('127.0.0.1', 80), timeout=3)" 2>/dev/null; then
         echo "updates.sh: port 80 is taken by another server" >&2
         exit 1
     fi
