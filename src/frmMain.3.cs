@@ -467,6 +467,7 @@ namespace PCComm
 						ZapiszWeles3(save.FileName);
 						
 				// The chosen format is remembered even when validation fails afterwards.
+				registry.Close(); registry = Registry.CurrentUser.OpenSubKey(kluczRejestru, true); // Mono: FWybierzMiesiac closing its handle of this key ends this one
 				registry.SetValue("defaultReadingsFormat", save.FilterIndex.ToString());
 				registry.Close();
 
