@@ -2,8 +2,8 @@
 # Stand-in for the RF receiver (RFM-RX2 / RFM-RX3) and the IR optical head: a device, not rebuilt.
 # Opens a pseudo-terminal pair, links its far end under a name Mono lists as a serial port
 # (/dev/ttyUSB<n>), writes the wM-Bus telegrams of a file (one telegram in hex per line, L-field
-# first; '#' starts a comment; a line "sleep S" pauses S seconds) framed as the receiver sends them,
-# and prints in hex whatever the program writes to the port.
+# first; '#' starts a comment; a line "sleep S" pauses S seconds; a line "raw HEX" writes HEX unframed, e.g. a
+# damaged frame) framed as the receiver sends them, and prints in hex whatever the program writes to the port.
 #   RX2: the telegram as it is (the program takes L+1 bytes after each length byte).
 #   RX3: SLIP frame C0 | header(10 bytes, byte 1 = 0x20 "telegram received") + telegram, escaped |
 #        CRC-16/X-25 of the unescaped header+telegram, low byte first | C0.
@@ -75,7 +75,10 @@ def main():
             if line.startswith("sleep"):
                 pump(float(line.split()[1]))
                 continue
-            out = frame(bytes.fromhex(line.replace(" ", "")), a.type)
+            if line.startswith("raw"):
+                out = bytes.fromhex(line[3:].replace(" ", ""))
+            else:
+                out = frame(bytes.fromhex(line.replace(" ", "")), a.type)
             os.write(master, out)
             print(">>", out.hex().upper(), flush=True)
             pump(a.gap)
