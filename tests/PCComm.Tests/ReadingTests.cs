@@ -16,8 +16,9 @@ using Xunit;
 
 namespace PCComm.Tests
 {
-    // Live reading through the receiver stand-in (stubs/receiver, a pty linked as /dev/ttyUSB5: needs root), the
-    // readings buffer and readings from a file, through frmMain as the user drives it.
+    // Live reading through the receiver stand-in (stubs/receiver, a pty linked as /dev/ttyUSB5: needs root, and the
+    // ptymodem preload of .ci/services/receiver.sh that PCComm.runsettings sets), the readings buffer and readings
+    // from a file, through frmMain as the user drives it.
     [Collection("MainWindow")]
     public class ReadingTests : IDisposable
     {
