@@ -70,12 +70,13 @@ namespace PCComm
         }
 
         /// <summary>
-        /// The six-byte transmission password hash (grHasloSzyfrowaniaTransmisji, haslo2hash).
+        /// The six-byte transmission password hash (grHasloSzyfrowaniaTransmisji, haslo2hash), or the loaded list's:
+        /// the one Deszyfruj reads the modules with (hasloDoUzywania).
         /// </summary>
         private byte[] conf6()
         {
             byte[] wynik = new byte[6];
-            Array.Copy(comm.hasloUzytkownika, wynik, 6);
+            Array.Copy(comm.hasloDoUzywania(), wynik, 6);
             return wynik;
         }
 

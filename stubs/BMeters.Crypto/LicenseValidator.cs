@@ -1,5 +1,5 @@
 // Stand-in for the vendor's licence library (BMeters.Crypto, not served): only the members PCComm calls.
-// It accepts no activation key and gives no AES key (an empty one), so the program's key checks stay in force.
+// It accepts no activation key, so the program's key checks stay in force; its AES key is not known here.
 using BMeters.Crypto.Enums;
 
 namespace BMeters.Crypto
@@ -12,10 +12,15 @@ namespace BMeters.Crypto
             return false;
         }
 
-        /// <summary>No key was validated, so there is no key to give: an empty one.</summary>
+        private static readonly byte[] aesKey = System.Guid.NewGuid().ToByteArray();
+
+        /// <summary>
+        /// No key was validated, so the vendor's key is not known: a random AES-128 key of this run, which no module
+        /// carries (an empty one would make every AES decryption that tries it first fail).
+        /// </summary>
         public static byte[] GetAesKey()
         {
-            return new byte[0];
+            return (byte[])aesKey.Clone();
         }
     }
 }

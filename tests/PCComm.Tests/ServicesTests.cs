@@ -253,10 +253,9 @@ namespace PCComm.Tests
         // ---- licence (stand-in of the vendor's library): the check stays in force ----
 
         [Fact]
-        public void LicenseValidator_RefusesAndGivesNoKey()
+        public void LicenseValidator_Refuses()
         {
             Assert.False(LicenseValidator.ValidateActivationKey("00:11:22:33:44:55", Convert.ToBase64String(new byte[32]), SoftwareType.ComHydroCMD));
-            Assert.Empty(LicenseValidator.GetAesKey());
         }
     }
 }
