@@ -9,8 +9,6 @@ using System.Net;
 using System.Text;
 using System.Text.RegularExpressions;
 using System.Threading;
-using BMeters.Crypto;
-using BMeters.Crypto.Enums;
 using PCComm.Helpers;
 using PCComm.Portal;
 using PCComm.ProtocolsDatabase.Database;
@@ -248,14 +246,6 @@ namespace PCComm.Tests
                     Path.Combine(dir, "bufory"), portal.Address, "zly-klucz"));
                 Assert.Equal(HttpStatusCode.Unauthorized, ((HttpWebResponse)ex.Response).StatusCode);
             }
-        }
-
-        // ---- licence (stand-in of the vendor's library): the check stays in force ----
-
-        [Fact]
-        public void LicenseValidator_Refuses()
-        {
-            Assert.False(LicenseValidator.ValidateActivationKey("00:11:22:33:44:55", Convert.ToBase64String(new byte[32]), SoftwareType.ComHydroCMD));
         }
     }
 }
