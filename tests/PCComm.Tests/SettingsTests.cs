@@ -106,7 +106,9 @@ namespace PCComm.Tests
                     Pole<RadioButton>(okno, "rbDOS").Checked = true;
                     Pole<TextBox>(okno, "tbSeparator").Text = "|";
                     // What a drop of column 02 on the erase panel leaves in the CSV list and of 04 in the visible list.
-                    Pole<ListBox>(okno, "lbCSVcolumns").Items.RemoveAt(2);
+                    Kliknij(okno, "btResetColumns_Click");
+                    ListBox doCsv = Pole<ListBox>(okno, "lbCSVcolumns");
+                    doCsv.Items.Remove(doCsv.Items.Cast<object>().First(i => i.ToString().StartsWith("02")));
                     Pole<ListBox>(okno, "lbVisibleColumns").Items.RemoveAt(4);
                     okno.gvOdczyty.Columns[1].Width = 123;
                     Kliknij(okno, "btZapiszKonfiguracjeSzerokosciKolumn_Click");
