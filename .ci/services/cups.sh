@@ -5,7 +5,8 @@
 set -euo pipefail
 export DEBIAN_FRONTEND=noninteractive
 apt-get install -y -qq -o DPkg::Lock::Timeout=600 cups printer-driver-cups-pdf >/dev/null
-lpstat -r >/dev/null 2>&1 || /usr/sbin/cupsd
-for i in $(seq 50); do lpstat -r >/dev/null 2>&1 && break; sleep 0.2; done
+# lpstat -r exits 0 whether or not the scheduler runs: read what it says.
+pgrep -x cupsd >/dev/null || /usr/sbin/cupsd
+for i in $(seq 50); do lpstat -r 2>/dev/null | grep -q '^scheduler is running' && break; sleep 0.2; done
 lpstat -p PDF >/dev/null 2>&1 || lpadmin -p PDF -E -v cups-pdf:/ -m lsb/usr/cups-pdf/CUPS-PDF_opt.ppd 2>/dev/null
 lpadmin -d PDF
