@@ -15,6 +15,8 @@ using Microsoft.Win32;
 using NPOI.XSSF.UserModel;
 using Xunit;
 
+using static PCComm.Tests.Okno;
+
 namespace PCComm.Tests
 {
     // Saving readings (HydroCal CSV, HydrolinkOnline XLSX, Office XML, Weles 3), modules not on the list, printing the
@@ -82,22 +84,15 @@ namespace PCComm.Tests
 
         T Pole<T>(string nazwa) => (T)typeof(frmMain).GetField(nazwa, Wszystkie).GetValue(okno);
 
-        static IEnumerable<Control> Wszystko(Control c) => c.Controls.Cast<Control>().SelectMany(x => new[] { x }.Concat(Wszystko(x)));
 
         static T Kontrolka<T>(Form f, string nazwa = null) where T : Control =>
-            Wszystko(f).OfType<T>().First(c => nazwa == null || c.Name == nazwa);
+            Kontrolki(f).OfType<T>().First(c => nazwa == null || c.Name == nazwa);
 
         void Okno()
         {
             okno = new frmMain();
             okno.Show();
             Pompuj(300);
-        }
-
-        static void Pompuj(int ms)
-        {
-            DateTime koniec = DateTime.Now.AddMilliseconds(ms);
-            while (DateTime.Now < koniec) { Application.DoEvents(); Thread.Sleep(10); }
         }
 
         // A click as the user makes it: its tab brought to the front first (a hidden button takes no click).
@@ -114,7 +109,7 @@ namespace PCComm.Tests
         // The file dialog: the path typed as the file name, then Open/Save.
         Func<Form, bool> Plik(string sciezka) => f =>
         {
-            Wszystko(f).OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown && c.GetType() == typeof(ComboBox)).Text = sciezka;
+            Kontrolki(f).OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown && c.GetType() == typeof(ComboBox)).Text = sciezka;
             ((Button)f.AcceptButton).PerformClick();
             return true;
         };
@@ -355,8 +350,8 @@ namespace PCComm.Tests
             kroki.Enqueue(f =>
             {
                 if (f is PrintPreviewDialog) return false;   // until the printer dialog is up
-                drukarka = Wszystko(f).OfType<ComboBox>().Any(c => c.Text == new PrinterSettings().PrinterName);
-                Wszystko(f).OfType<Button>().First(b => b.DialogResult == DialogResult.Cancel).PerformClick();
+                drukarka = Kontrolki(f).OfType<ComboBox>().Any(c => c.Text == new PrinterSettings().PrinterName);
+                Kontrolki(f).OfType<Button>().First(b => b.DialogResult == DialogResult.Cancel).PerformClick();
                 return true;
             });
             kroki.Enqueue(f => { f.Close(); return true; });

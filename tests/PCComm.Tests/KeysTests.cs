@@ -11,6 +11,8 @@ using Microsoft.Win32;
 using NPOI.XSSF.UserModel;
 using Xunit;
 
+using static PCComm.Tests.Okno;
+
 namespace PCComm.Tests
 {
     // Keys and passwords through the main window (J14 OMS AES keys, J15 Kamstrup keys, J16 transmission password):
@@ -69,7 +71,7 @@ namespace PCComm.Tests
                 {
                     Form f = Application.OpenForms.Cast<Form>().LastOrDefault(x => x.Modal && x.Visible);
                     if (f == null) return;
-                    Label nazwa = Wszystkie(f).OfType<Label>().FirstOrDefault(l => l.Text == "File name:");
+                    Label nazwa = Kontrolki(f).OfType<Label>().FirstOrDefault(l => l.Text == "File name:");
                     if (!dane.ContainsKey(f))
                     {
                         if (odpowiedzi.Count == 0) return;
@@ -78,7 +80,7 @@ namespace PCComm.Tests
                     object odp = dane[f];
                     if (odp is string sciezka)
                     {
-                        Wszystkie(f).OfType<ComboBox>().Where(c => c.Parent == nazwa.Parent).OrderBy(c => Math.Abs(c.Top - nazwa.Top)).First().Text = sciezka;
+                        Kontrolki(f).OfType<ComboBox>().Where(c => c.Parent == nazwa.Parent).OrderBy(c => Math.Abs(c.Top - nazwa.Top)).First().Text = sciezka;
                         f.BeginInvoke((Action)(() => ((Button)f.AcceptButton).PerformClick()));
                     }
                     else f.BeginInvoke((Action)(() => f.DialogResult = (DialogResult)odp));   // Mono's message box buttons carry no DialogResult
@@ -88,19 +90,10 @@ namespace PCComm.Tests
 
             public bool Odpowiedziano => odpowiedzi.Count == 0;
 
-            static IEnumerable<Control> Wszystkie(Control c) =>
-                c.Controls.Cast<Control>().SelectMany(d => new[] { d }.Concat(Wszystkie(d)));
-
             public void Dispose() => timer.Dispose();
         }
 
         T K<T>(string nazwa) where T : Control => (T)okno.Controls.Find(nazwa, true)[0];
-
-        static void Czekaj(int ms)
-        {
-            Stopwatch sw = Stopwatch.StartNew();
-            while (sw.ElapsedMilliseconds < ms) { Application.DoEvents(); Thread.Sleep(20); }
-        }
 
         // The tab holding the button is brought to the front, then the button is clicked.
         void Klik(string nazwa, params object[] odpowiedzi)
@@ -120,7 +113,7 @@ namespace PCComm.Tests
         void Otworz()
         {
             okno = new frmMain();
-            using (new Dialogi(DialogResult.OK)) { okno.Show(); Czekaj(300); }
+            using (new Dialogi(DialogResult.OK)) { okno.Show(); Pompuj(300); }
             Klik("btOtworzListe", Path.Combine(dir, "lista.15t"));
             Klik("btWczytaj");
         }
@@ -139,7 +132,7 @@ namespace PCComm.Tests
             TextBox kod = K<TextBox>("tbOdblokowanieDev");
             kod.Text = "";
             using (var d = new Dialogi(plik)) { kod.Text = "wczytajbufory"; Assert.True(d.Odpowiedziano); }
-            Czekaj(1300);
+            Pompuj(1300);
         }
 
         string Cieplo(uint radio)
@@ -287,7 +280,7 @@ namespace PCComm.Tests
             Assert.True(K<CheckBox>("chHasloUstalone").Checked);
 
             // The programming packet (rebuilt each second) gives the module the password it encrypts with.
-            Czekaj(1100);
+            Pompuj(1100);
             byte[] haslo = ((byte[])Comm("pakietProgramowania")).Skip(16).Take(6).ToArray();
             Assert.Contains(haslo, b => b != 0);
             using (RegistryKey k = Registry.CurrentUser.OpenSubKey(@"Software\Hydrocal"))
@@ -316,7 +309,7 @@ namespace PCComm.Tests
             Klik("btOtworzListe", DialogResult.No, lista, DialogResult.OK);
             Klik("btWczytaj");
             Assert.Equal("12345", Cieplo(RadioA));
-            Czekaj(1100);
+            Pompuj(1100);
             Assert.Equal(haslo, ((byte[])Comm("pakietProgramowania")).Skip(16).Take(6).ToArray());
         }
     }

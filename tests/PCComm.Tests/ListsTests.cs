@@ -11,6 +11,8 @@ using System.Windows.Forms;
 using Microsoft.Win32;
 using Xunit;
 
+using static PCComm.Tests.Okno;
+
 namespace PCComm.Tests
 {
     // Meter lists (.15t), CSV import, search and grid tools, driven through the shown window: buttons are
@@ -52,7 +54,6 @@ namespace PCComm.Tests
 
         // ---- the window and its dialogs ----
 
-        static IEnumerable<Control> All(Control c) => c.Controls.Cast<Control>().SelectMany(x => new[] { x }.Concat(All(x)));
         static T K<T>(Control c, string n) where T : Control => (T)c.Controls.Find(n, true)[0];
         T K<T>(string n) where T : Control => K<T>(okno, n);
         void Klik(string n) => K<Button>(n).PerformClick();
@@ -66,7 +67,7 @@ namespace PCComm.Tests
         // Mono's file dialog: the file name box, then its Open/Save (the dialog's accept button).
         static Action<Form> Plik(string sciezka) => f =>
         {
-            All(f).OfType<ComboBox>().First(c => c.GetType() == typeof(ComboBox) && c.DropDownStyle == ComboBoxStyle.DropDown).Text = sciezka;
+            Kontrolki(f).OfType<ComboBox>().First(c => c.GetType() == typeof(ComboBox) && c.DropDownStyle == ComboBoxStyle.DropDown).Text = sciezka;
             ((Button)f.AcceptButton).PerformClick();
         };
 
@@ -88,21 +89,15 @@ namespace PCComm.Tests
                     string klucz = msg ? Tekst(f) : f.GetType().Name;
                     if (msg) komunikaty.Add(klucz);
                     Action<Form> a = obsluga.Where(o => o.Key.Length > 0 && klucz.StartsWith(o.Key)).Select(o => o.Value).FirstOrDefault();
-                    if (a == null) a = msg ? (Action<Form>)(x => All(x).OfType<Button>().First().PerformClick()) : (x => { bledy.Add(new Exception("unexpected " + klucz)); x.Close(); });
+                    if (a == null) a = msg ? (Action<Form>)(x => Kontrolki(x).OfType<Button>().First().PerformClick()) : (x => { bledy.Add(new Exception("unexpected " + klucz)); x.Close(); });
                     f.BeginInvoke((Action)(() => { try { a(f); } catch (Exception ex) { bledy.Add(ex); f.Close(); } }));
                 }
             };
             timer.Start();
             okno = new frmMain();
             okno.Show();
-            Czekaj(200);
+            Pompuj(200);
             return okno;
-        }
-
-        static void Czekaj(int ms)
-        {
-            for (DateTime koniec = DateTime.Now.AddMilliseconds(ms); DateTime.Now < koniec; Thread.Sleep(10))
-                Application.DoEvents();
         }
 
         void Zakladka(string nazwa)
@@ -188,7 +183,7 @@ namespace PCComm.Tests
 
             obsluga["formOdzyskajDane"] = f =>
             {
-                CheckedListBox l = All(f).OfType<CheckedListBox>().First();
+                CheckedListBox l = Kontrolki(f).OfType<CheckedListBox>().First();
                 l.SetItemChecked(l.Items.Cast<object>().ToList().FindIndex(x => x.ToString().Contains("Lis")), true);
                 K<Button>(f, "btOdzyskaj").PerformClick();
             };

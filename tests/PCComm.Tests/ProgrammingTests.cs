@@ -14,39 +14,6 @@ using Xunit;
 
 namespace PCComm.Tests
 {
-    // The window's controls and handlers, reached as a user reaches them on the screen.
-    static class Okno
-    {
-        const BindingFlags Wszystkie = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
-
-        public static T Pole<T>(object o, string nazwa) { return (T)o.GetType().GetField(nazwa, Wszystkie).GetValue(o); }
-        public static void Ustaw(object o, string nazwa, object wartosc) { o.GetType().GetField(nazwa, Wszystkie).SetValue(o, wartosc); }
-        public static void Kliknij(object o, string handler) { o.GetType().GetMethod(handler, Wszystkie).Invoke(o, new object[] { o, EventArgs.Empty }); }
-
-        // Runs the window's timers until the condition holds or the time is up.
-        public static void Czekaj(double sekundy, Func<bool> warunek = null)
-        {
-            DateTime koniec = DateTime.Now.AddSeconds(sekundy);
-            while (DateTime.Now < koniec && (warunek == null || !warunek()))
-            {
-                Application.DoEvents();
-                Thread.Sleep(10);
-            }
-        }
-
-        // Key of the individual key policy: "HEATMETR" and the module number, AES-128 with the zero key.
-        public static byte[] KluczIndywidualny(string numer)
-        {
-            using (Aes aes = Aes.Create())
-            {
-                aes.Key = new byte[16];
-                aes.Mode = CipherMode.ECB;
-                aes.Padding = PaddingMode.None;
-                return aes.CreateEncryptor().TransformFinalBlock(Encoding.ASCII.GetBytes("HEATMETR" + numer), 0, 16);
-            }
-        }
-    }
-
     // Values of the program's registry key for one test: set (null: left), and put back afterwards.
     sealed class Rejestr : IDisposable
     {

@@ -16,6 +16,8 @@ using NPOI.HSSF.UserModel;
 using PCComm.ProtocolsDatabase;
 using Xunit;
 
+using static PCComm.Tests.Okno;
+
 namespace PCComm.Tests
 {
     // Protocols database (J20) and the Portal mail (J10) through the main window, as the service codes join them.
@@ -72,7 +74,6 @@ namespace PCComm.Tests
             o.GetType().GetMethod(n, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).Invoke(o, a);
         static void Click(object o, string button) => F<Button>(o, button).PerformClick();
 
-        static IEnumerable<Control> All(Control c) => c.Controls.Cast<Control>().SelectMany(x => new[] { x }.Concat(All(x)));
 
         static string Tekst(Form f)
         {
@@ -80,13 +81,13 @@ namespace PCComm.Tests
             return fi != null ? (string)fi.GetValue(f) : f.Text;
         }
 
-        static void Przycisk(Form f, string tekst) => All(f).OfType<Button>().First(b => b.Text.Replace("&", "") == tekst).PerformClick();
+        static void Przycisk(Form f, string tekst) => Kontrolki(f).OfType<Button>().First(b => b.Text.Replace("&", "") == tekst).PerformClick();
 
         // Mono's file dialog: the editable file name box and Open/Save.
         static void Plik(Form f, string sciezka)
         {
-            All(f).Where(c => c.GetType() == typeof(ComboBox)).Cast<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = sciezka;
-            All(f).OfType<Button>().First(b => b.Text == "Open" || b.Text == "Save").PerformClick();
+            Kontrolki(f).Where(c => c.GetType() == typeof(ComboBox)).Cast<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = sciezka;
+            Kontrolki(f).OfType<Button>().First(b => b.Text == "Open" || b.Text == "Save").PerformClick();
         }
 
         // A handler for the modal form whose MessageBox text or form type name starts with the key; any other
@@ -104,7 +105,7 @@ namespace PCComm.Tests
                     string klucz = msg ? Tekst(f) : f.GetType().Name;
                     (msg ? komunikaty : okna).Add(klucz);
                     Action<Form> a = obsluga.Where(o => klucz.StartsWith(o.Key)).Select(o => o.Value).FirstOrDefault();
-                    if (a == null && msg) a = x => All(x).OfType<Button>().First().PerformClick();
+                    if (a == null && msg) a = x => Kontrolki(x).OfType<Button>().First().PerformClick();
                     if (a != null)
                         f.BeginInvoke((Action)(() => { try { a(f); } catch (Exception ex) { bledy.Add(ex); f.Close(); } }));
                 }
@@ -112,18 +113,12 @@ namespace PCComm.Tests
             timer.Start();
         }
 
-        static void Czekaj(int ms)
-        {
-            for (DateTime koniec = DateTime.Now.AddMilliseconds(ms); DateTime.Now < koniec; Thread.Sleep(10))
-                Application.DoEvents();
-        }
-
         frmMain Okno()
         {
             Odpowiadaj();
             var okno = new frmMain();
             okno.Show();
-            Czekaj(300);
+            Pompuj(300);
             return okno;
         }
 
@@ -131,7 +126,7 @@ namespace PCComm.Tests
         ProtocolsList PanelZNowymProtokolem(frmMain okno, string rodzaj)
         {
             F<TextBox>(okno, "tbOdblokowanieDev").Text = "prgBM@1";
-            Czekaj(200);
+            Pompuj(200);
             ProtocolsList panel = F<ProtocolsList>(okno, "ProtocolsControl");
             obsluga["FEditProtocol"] = f =>
             {
@@ -308,7 +303,7 @@ namespace PCComm.Tests
                     // The summaries tab lists it; saved to XLS; "Przywróć do edycji" puts it back in the open list.
                     long id = (long)p["id"];
                     F<TabControl>(panel, "tabControl1").SelectedIndex = 1;
-                    Czekaj(200);
+                    Pompuj(200);
                     Assert.DoesNotContain(panel.gvProtokoly.Rows.Cast<DataGridViewRow>(), r => (long)r.Cells[0].Value == id);
                     string xls = Path.Combine(dir, "zestawienia.xls");
                     obsluga["DialogForm"] = f => Plik(f, xls);
@@ -376,7 +371,7 @@ namespace PCComm.Tests
 
                     F<TextBox>(okno, "tbOdblokowanieDev").Text = "7788";
                     F<TabControl>(okno, "tabProgram").SelectedIndex = 0;
-                    Czekaj(200);
+                    Pompuj(200);
                     Click(okno, "btPortalSend");
                     Assert.Contains("status transmisji: OK", komunikaty);
 

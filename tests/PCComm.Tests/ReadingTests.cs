@@ -14,6 +14,8 @@ using Microsoft.Win32;
 using PCComm.Models;
 using Xunit;
 
+using static PCComm.Tests.Okno;
+
 namespace PCComm.Tests
 {
     // Live reading through the receiver stand-in (stubs/receiver, a pty linked as /dev/ttyUSB5: needs root, and the
@@ -153,8 +155,6 @@ namespace PCComm.Tests
         }
 
         static void Klik(frmMain okno, string handler) => Wywolaj(okno, handler, okno, EventArgs.Empty);
-
-        static T Pole<T>(object o, string nazwa) => (T)o.GetType().GetField(nazwa, Wszystkie).GetValue(o);
 
         static CommunicationManager CM(frmMain okno) => Pole<CommunicationManager>(okno, "comm");
 

@@ -9,6 +9,8 @@ using Microsoft.Win32;
 using PCComm.ProtocolsDatabase;
 using Xunit;
 
+using static PCComm.Tests.Okno;
+
 namespace PCComm.Tests
 {
     // Settings, language, login, service codes and the update check, through frmMain as the program joins them.
@@ -19,23 +21,6 @@ namespace PCComm.Tests
         // .ci/services/updates.sh serves this folder as http://www.vendor.example/ on 127.0.0.1:80.
         const string SerwerAktualizacji = "/srv/pccomm-updates/updates/";
         const string Maile = "/var/mail/pccomm/Maildir/new";
-
-        static T Pole<T>(object o, string nazwa)
-        {
-            return (T)o.GetType().GetField(nazwa, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(o);
-        }
-
-        // A click on a control: its handler, as the designer wires it.
-        static void Kliknij(frmMain okno, string handler)
-        {
-            typeof(frmMain).GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(okno, new object[] { okno, EventArgs.Empty });
-        }
-
-        static void Czekaj(int ms)
-        {
-            Stopwatch sw = Stopwatch.StartNew();
-            while (sw.ElapsedMilliseconds < ms) { Application.DoEvents(); System.Threading.Thread.Sleep(20); }
-        }
 
         // Answers the modal windows the program opens: Obsluz may handle one (true), the rest are closed (No/Cancel).
         sealed class Odpowiadacz : IDisposable
@@ -259,11 +244,11 @@ namespace PCComm.Tests
                         return true;
                     };
                     okno.Show();
-                    Czekaj(500);
+                    Pompuj(500);
                     Pole<TabControl>(okno, "tabProgram").SelectedTab = Pole<TabPage>(okno, "tabOProgramie");
                     TextBox pole = Pole<TextBox>(okno, "tbOdblokowanieDev");
                     CommunicationManager comm = Pole<CommunicationManager>(okno, "comm");
-                    Action<string> wpisz = t => { pole.Text = ""; pole.Text = t; Czekaj(900); };
+                    Action<string> wpisz = t => { pole.Text = ""; pole.Text = t; Pompuj(900); };
 
                     wpisz("debug");
                     DEBUG_window debug = Application.OpenForms.OfType<DEBUG_window>().Single();
@@ -274,7 +259,7 @@ namespace PCComm.Tests
 
                     int maile = MaileTestowe();
                     wpisz("sendtestmail");
-                    for (int s = 0; s < 40 && MaileTestowe() == maile; s++) Czekaj(250);
+                    for (int s = 0; s < 40 && MaileTestowe() == maile; s++) Pompuj(250);
                     Assert.Equal(maile + 1, MaileTestowe());
 
                     wpisz("7788moc");
@@ -325,11 +310,11 @@ namespace PCComm.Tests
                     try
                     {
                         okno.Show();
-                        Czekaj(800);
+                        Pompuj(800);
                         Pole<CheckBox>(okno, "chSprawdzajUpdaty").Checked = true;
                         odp.Zamkniete.Clear();
                         okno.Close();
-                        Czekaj(300);
+                        Pompuj(300);
                         return odp.Zamkniete.Contains(okno.ed("langUwaga"));
                     }
                     finally
