@@ -1692,7 +1692,7 @@ namespace PCComm
                         odczytyTab.Rows[x][odczytyTab.Columns[ed("langodczytyCieplo")].Ordinal] = x_ener.ToString();
                         odczytyTab.Rows[x][odczytyTab.Columns[ed("langodczytyJednostkiCiepla")].Ordinal] = "kWh";
                         odczytyTab.Rows[x][odczytyTab.Columns[ed("langodczytyDataCzas")].Ordinal] = element.Substring(47, 19);
-                        for (int i = 15; i < 53; i++)
+                        for (int i = 16; i < 53; i++)
                             odczytyTab.Rows[x][i] = "";
                     }
 
@@ -1967,7 +1967,7 @@ namespace PCComm
                     if (!sprawdzenieCzasu)
                     {
                         odczytyTab.Rows[x][odczytyTab.Columns[ed("langodczytyDataCzas")].Ordinal] = element.Substring(47, 19);
-                        for (int i = 15; i < 53; i++)
+                        for (int i = 16; i < 53; i++)
                             odczytyTab.Rows[x][i] = "";
                     }
                     #endregion

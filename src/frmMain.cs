@@ -415,6 +415,9 @@ namespace PCComm
             odczytyAlarmTimer.HeaderText = ed("langodczytyAlarmZegara");
             odczytyImpuls1Historia1.HeaderText = ed("OdczytyImpuls1Historia1");
             odczytyImpuls2Historia1.HeaderText = ed("OdczytyImpuls2Historia1");
+            comm.configurationRequestReceived = ed("langProgramowanieOdebranoZadanie");
+            comm.ACKfrom = ed("langProgramowaniePotwierdzenieOd");
+            comm.configurationSuccess = ed("langProgramowanieKonfiguracjaUdana");
         }
 
         //initial dictionary with words and sentences
@@ -561,6 +564,7 @@ namespace PCComm
             gvOdczyty.Columns[colUkryty].Visible = false;
             gvOdczyty.Columns[colZaznaczony].Visible = false;
             ustawSzerokoscKolumn(BiezaceSzerokosciKolumn);
+            UstawKolumnyOdczytow();
         }
 
         #endregion

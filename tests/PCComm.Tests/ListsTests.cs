@@ -417,6 +417,7 @@ namespace PCComm.Tests
             // The padlock: locked leaves only the manual reading and the description editable.
             int cieplo = okno.odczytyTab.Columns[okno.ed("langodczytyCieplo")].Ordinal;
             Button klodka = K<Button>("btUnlockReadings");
+            Assert.True(g.Columns[cieplo].ReadOnly);   // still locked after "get from list"
             Klik("btUnlockReadings");
             Assert.Equal(1, klodka.ImageIndex);
             Klik("btUnlockReadings");

@@ -222,6 +222,8 @@ namespace PCComm.Tests
                 }, new[] { "0D 46 B4 09 55 66 77 88 11 0D 7A 00 00 00", "sleep 0.3", "0D 46 B4 09 55 66 77 88 11 0D 7A 00 00 01" }, (okno, o) =>
                 {
                     Okno.Czekaj(4, () => K<TextBox>(okno, "tbStatusProgramowania").Text.Contains("88776655"));
+                    Assert.Equal(okno.ed("langProgramowaniePotwierdzenieOd") + " 88776655, " + okno.ed("langProgramowanieKonfiguracjaUdana"),
+                        K<TextBox>(okno, "tbStatusProgramowania").Text);
                     Assert.Equal("88776655", K<MaskedTextBox>(okno, "mtbNumerRadia").Text);
                     Okno.Kliknij(okno, "btDopiszDoListy_Click");
                     Assert.Equal("88776655", okno.gvLista[2, okno.gvLista.Rows.Count - 1].Value);
@@ -255,7 +257,7 @@ namespace PCComm.Tests
                 Okno.Kliknij(okno, "cmdOpen_Click");
                 RichTextBox okienko = K<RichTextBox>(okno, "rtbDisplay");
                 Okno.Czekaj(5, () => okienko.Text.Contains("config locked"));
-                Assert.Contains("config locked", okienko.Text);
+                Assert.Contains(okno.ed("langProgramowanieOdebranoZadanie") + ", config locked", okienko.Text);
 
                 Okno.Kliknij(okno, "btProgramowanie_Click");
                 K<CheckBox>(okno, "chSelectedHours").Checked = false;

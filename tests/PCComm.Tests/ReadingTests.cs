@@ -303,6 +303,8 @@ namespace PCComm.Tests
                 Assert.Equal("12345", Kom(okno, "10000001", "langodczytyObjetosc"));
                 Assert.Equal("2024.03.15 12:30:00", Kom(okno, "10000001", "langodczytyAktualnyCzasCieplomierza"));
                 Assert.Equal("2024.03.15 12:30:00", Kom(okno, "10000004", "langodczytyDataCzas"));
+                foreach (string r in new[] { "10000002", "10000003T" })   // TXH and TXE keep their receive time
+                    Assert.Matches(@"^\d{4}.\d\d.\d\d \d\d:\d\d:\d\d$", Kom(okno, r, "langodczytyDataCzas"));
                 Assert.Equal("15 m³", Kom(okno, "10000006", "langodczytyObjetosc"));
                 Assert.Equal("95%", Kom(okno, "10000007", "langodczytyNapiecieBaterii"));
                 Assert.Equal("1234", Kom(okno, "10000008", "langodczytyCieplo"));
