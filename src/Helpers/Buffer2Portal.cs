@@ -37,29 +37,13 @@ namespace PCComm.Helpers
             writer.Close();
             string retval = "OK";
 
-            SmtpClient client = new SmtpClient();
-            client.Port = 587;
-            client.EnableSsl = true;
-            client.Host = "smtp.eu.mailgun.org";
-            client.Timeout = 10000;
-            client.DeliveryMethod = SmtpDeliveryMethod.Network;
-            client.Credentials = new NetworkCredential("readings-test@readings-portal.example", "<SMTP_PASSWORD>");
+            SmtpClient client = KlientSmtp();
 
             MailMessage message = new MailMessage("noreply@readings-portal.example", adresat, temat, tresc);
             message.BodyEncoding = Encoding.UTF8;
             message.DeliveryNotificationOptions = DeliveryNotificationOptions.OnFailure;
             if (filename.Length > 0) //dodawanie załącznika do wysyłanej wiadomości
-            {
-                Attachment data = new Attachment(filename, "text/plain");
-                System.Net.Mime.ContentDisposition disposition = data.ContentDisposition;
-                disposition.CreationDate = File.GetCreationTime(filename);
-                disposition.ModificationDate = File.GetLastWriteTime(filename);
-                disposition.ReadDate = File.GetLastAccessTime(filename);
-                disposition.FileName = Path.GetFileName(filename);
-                disposition.Size = new FileInfo(filename).Length;
-                disposition.DispositionType = System.Net.Mime.DispositionTypeNames.Attachment;
-                message.Attachments.Add(data);
-            }
+                message.Attachments.Add(Zalacznik(new Attachment(filename, "text/plain"), filename));
 
             try
             {
@@ -71,6 +55,36 @@ namespace PCComm.Helpers
             }
 
             return retval;
+        }
+
+        /// <summary>
+        /// Serwer SMTP, przez który idą maile do Portalu (i maile Mailer)
+        /// </summary>
+        internal static SmtpClient KlientSmtp()
+        {
+            SmtpClient client = new SmtpClient();
+            client.Port = 587;
+            client.EnableSsl = true;
+            client.Host = "smtp.eu.mailgun.org";
+            client.Timeout = 10000;
+            client.DeliveryMethod = SmtpDeliveryMethod.Network;
+            client.Credentials = new NetworkCredential("readings-test@readings-portal.example", "<SMTP_PASSWORD>");
+            return client;
+        }
+
+        /// <summary>
+        /// Załącznik z nazwą pliku bez ścieżki, jego datami i rozmiarem
+        /// </summary>
+        internal static Attachment Zalacznik(Attachment data, string filename)
+        {
+            System.Net.Mime.ContentDisposition disposition = data.ContentDisposition;
+            disposition.CreationDate = File.GetCreationTime(filename);
+            disposition.ModificationDate = File.GetLastWriteTime(filename);
+            disposition.ReadDate = File.GetLastAccessTime(filename);
+            disposition.FileName = Path.GetFileName(filename);
+            disposition.Size = new FileInfo(filename).Length;
+            disposition.DispositionType = System.Net.Mime.DispositionTypeNames.Attachment;
+            return data;
         }
 
         private static void GetReady()

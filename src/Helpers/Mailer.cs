@@ -1,6 +1,5 @@
 using System;
 using System.IO;
-using System.Net;
 using System.Net.Mail;
 using System.Text;
 
@@ -26,13 +25,7 @@ namespace PCComm.Helpers
         {
             SendMailResponse smr = new SendMailResponse() { result = MailingStatusCodes.STATUS_SENT, message = "OK" };
 
-            SmtpClient client = new SmtpClient();
-            client.Port = 587;
-            client.EnableSsl = true;
-            client.Host = "smtp.eu.mailgun.org";
-            client.Timeout = 10000;
-            client.DeliveryMethod = SmtpDeliveryMethod.Network;
-            client.Credentials = new NetworkCredential("readings-test@readings-portal.example", "<SMTP_PASSWORD>");
+            SmtpClient client = Buffer2Portal.KlientSmtp();
 
             MailMessage message = null;
             try
@@ -45,15 +38,7 @@ namespace PCComm.Helpers
                 {
                     if (String.IsNullOrEmpty(filename) || !File.Exists(filename)) continue;
 
-                    Attachment data = new Attachment(filename);
-                    System.Net.Mime.ContentDisposition disposition = data.ContentDisposition;
-                    disposition.CreationDate = File.GetCreationTime(filename);
-                    disposition.ModificationDate = File.GetLastWriteTime(filename);
-                    disposition.ReadDate = File.GetLastAccessTime(filename);
-                    disposition.FileName = Path.GetFileName(filename);
-                    disposition.Size = new FileInfo(filename).Length;
-                    disposition.DispositionType = System.Net.Mime.DispositionTypeNames.Attachment;
-                    message.Attachments.Add(data);
+                    message.Attachments.Add(Buffer2Portal.Zalacznik(new Attachment(filename), filename));
                 }
 
                 client.Send(message);

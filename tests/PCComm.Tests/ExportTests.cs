@@ -58,8 +58,7 @@ namespace PCComm.Tests
                 if (f == null) return;
                 if (f.GetType().Name == "MessageBoxForm" || kroki.Count == 0)
                 {
-                    FieldInfo tekst = f.GetType().GetField("msgbox_text", Wszystkie);
-                    komunikaty.Add(tekst != null ? (string)tekst.GetValue(f) : f.Text);
+                    komunikaty.Add(Tekst(f));
                     f.Close();
                 }
                 else if (kroki.Peek()(f)) kroki.Dequeue();
@@ -107,12 +106,7 @@ namespace PCComm.Tests
         }
 
         // The file dialog: the path typed as the file name, then Open/Save.
-        Func<Form, bool> Plik(string sciezka) => f =>
-        {
-            Kontrolki(f).OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown && c.GetType() == typeof(ComboBox)).Text = sciezka;
-            ((Button)f.AcceptButton).PerformClick();
-            return true;
-        };
+        Func<Form, bool> Plik(string sciezka) => f => { WpiszPlik(f, sciezka); return true; };
 
         string Lista(int ile)
         {

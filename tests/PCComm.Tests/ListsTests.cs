@@ -58,18 +58,7 @@ namespace PCComm.Tests
         T K<T>(string n) where T : Control => K<T>(okno, n);
         void Klik(string n) => K<Button>(n).PerformClick();
 
-        static string Tekst(Form f)
-        {
-            FieldInfo fi = f.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
-            return fi != null ? (string)fi.GetValue(f) : f.Text;
-        }
-
-        // Mono's file dialog: the file name box, then its Open/Save (the dialog's accept button).
-        static Action<Form> Plik(string sciezka) => f =>
-        {
-            Kontrolki(f).OfType<ComboBox>().First(c => c.GetType() == typeof(ComboBox) && c.DropDownStyle == ComboBoxStyle.DropDown).Text = sciezka;
-            ((Button)f.AcceptButton).PerformClick();
-        };
+        static Action<Form> Plik(string sciezka) => f => WpiszPlik(f, sciezka);
 
         // Mono's MessageBox returns the form's DialogResult.
         static Action<Form> Odpowiedz(DialogResult r) => f => f.DialogResult = r;

@@ -32,6 +32,16 @@ namespace PCComm.Tests
         // Every control under c, nested ones included.
         public static IEnumerable<Control> Kontrolki(Control c) => c.Controls.Cast<Control>().SelectMany(x => new[] { x }.Concat(Kontrolki(x)));
 
+        // A message box's text (Mono's MessageBoxForm), else the form's title.
+        public static string Tekst(Form f) => f.GetType().GetField("msgbox_text", Wszystkie)?.GetValue(f)?.ToString() ?? f.Text;
+
+        // Mono's file dialog: the path typed as the file name, then its Open/Save (the accept button).
+        public static void WpiszPlik(Form f, string sciezka)
+        {
+            Kontrolki(f).OfType<ComboBox>().First(c => c.GetType() == typeof(ComboBox) && c.DropDownStyle == ComboBoxStyle.DropDown).Text = sciezka;
+            ((Button)f.AcceptButton).PerformClick();
+        }
+
         // Runs the window's messages and timers for ms milliseconds.
         public static void Pompuj(int ms)
         {

@@ -75,20 +75,7 @@ namespace PCComm.Tests
         static void Click(object o, string button) => F<Button>(o, button).PerformClick();
 
 
-        static string Tekst(Form f)
-        {
-            FieldInfo fi = f.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
-            return fi != null ? (string)fi.GetValue(f) : f.Text;
-        }
-
         static void Przycisk(Form f, string tekst) => Kontrolki(f).OfType<Button>().First(b => b.Text.Replace("&", "") == tekst).PerformClick();
-
-        // Mono's file dialog: the editable file name box and Open/Save.
-        static void Plik(Form f, string sciezka)
-        {
-            Kontrolki(f).Where(c => c.GetType() == typeof(ComboBox)).Cast<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = sciezka;
-            Kontrolki(f).OfType<Button>().First(b => b.Text == "Open" || b.Text == "Save").PerformClick();
-        }
 
         // A handler for the modal form whose MessageBox text or form type name starts with the key; any other
         // MessageBox (e.g. the unsupported-system notice at Show) gets its first button.
@@ -161,7 +148,7 @@ namespace PCComm.Tests
             string lista = Path.Combine(dir, "lista.15t");
             File.WriteAllText(lista, "Lista " + nr + "\r\nID   Nr   Radio\r\n1;W001;12345678;Polna 1;1;Kowalski;Jan;Gdynia\r\n" +
                 "2;W002;12345679;Polna 1;2;Nowak;Anna;Gdynia\r\n");
-            obsluga["DialogForm"] = f => Plik(f, lista);
+            obsluga["DialogForm"] = f => WpiszPlik(f, lista);
             Call(okno, "btOtworzListe_Click", null, EventArgs.Empty);
             Call(okno, "btWczytaj_Click", null, EventArgs.Empty);
             DataTable t = okno.odczytyTab;
@@ -268,7 +255,7 @@ namespace PCComm.Tests
                     ProtocolsList panel = PanelZNowymProtokolem(okno, "Hydrocal M3");
                     string lista = ListaZOdczytami(okno, "0");
                     string odczyty = Path.Combine(dir, nr + ".csv");
-                    obsluga["DialogForm"] = f => Plik(f, odczyty);
+                    obsluga["DialogForm"] = f => WpiszPlik(f, odczyty);
                     obsluga["Czy wysłać"] = f => Przycisk(f, "Yes");
                     obsluga["FEditEndInfo"] = f =>
                     {
@@ -306,7 +293,7 @@ namespace PCComm.Tests
                     Pompuj(200);
                     Assert.DoesNotContain(panel.gvProtokoly.Rows.Cast<DataGridViewRow>(), r => (long)r.Cells[0].Value == id);
                     string xls = Path.Combine(dir, "zestawienia.xls");
-                    obsluga["DialogForm"] = f => Plik(f, xls);
+                    obsluga["DialogForm"] = f => WpiszPlik(f, xls);
                     Click(panel, "btZapiszXLS");
                     using (var fs = File.OpenRead(xls))
                     {
@@ -336,7 +323,7 @@ namespace PCComm.Tests
                 PanelZNowymProtokolem(okno, "Hydrocal M3");
                 ListaZOdczytami(okno, "12,5");
                 string odczyty = Path.Combine(dir, nr + ".csv");
-                obsluga["DialogForm"] = f => Plik(f, odczyty);
+                obsluga["DialogForm"] = f => WpiszPlik(f, odczyty);
                 Call(okno, "btZapiszWlasnyFormatOdczytow_Click", null, EventArgs.Empty);
 
                 Assert.Contains(komunikaty, k => k.StartsWith("Wykryto błedy walidacji") && k.Contains("nie wyzerowane ciepło"));

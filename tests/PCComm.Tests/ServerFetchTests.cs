@@ -160,7 +160,7 @@ namespace PCComm.Tests
             {
                 foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f != okno && f.Modal).ToList())
                 {
-                    komunikaty.Add(f.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic)?.GetValue(f)?.ToString() ?? f.Text);
+                    komunikaty.Add(Okno.Tekst(f));
                     f.Close();
                 }
             };
