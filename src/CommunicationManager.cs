@@ -462,7 +462,7 @@ namespace PCComm
                     bufor = bufor.TrimStart(slipMessage.Length);
                     var arr = ArrayExtensions.CleanSLIPmessage(slipMessage);
                     if (diagnoseRX3mode) DisplayData(MessageType.Important, "SLIPmessage> " + Converters.ByteToHex(arr) + "\n");
-                    if (arr.Length > 11 && arr[2] == 0x20) // obsluga ramki z RFMrx3
+                    if (arr.Length > 13 && arr[2] == 0x20) // obsluga ramki z RFMrx3
                     {
                         byte[] wMbusData = arr.SubArray(11, arr.Length - 11 - 3);
                         if (diagnoseRX3mode) DisplayData(MessageType.Incoming, "wmbusData> " + Converters.ByteToHex(wMbusData) + "\n");
@@ -481,6 +481,8 @@ namespace PCComm
                 if ((!semafor) && (!OdczytZapisBufora) && !(wysylkaBuforaNaSerwer))
                 {
                     semafor = true; iloscPrzerwan++;
+                    try
+                    {
                     int bytes = 0;
                     if (portOpen)
                         bytes = comPort.BytesToRead;
@@ -534,7 +536,11 @@ namespace PCComm
                             }
                         }
                     }
-                    semafor = false;
+                    }
+                    finally
+                    {
+                        semafor = false;
+                    }
                 }
         }
 

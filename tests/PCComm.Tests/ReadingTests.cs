@@ -274,8 +274,8 @@ namespace PCComm.Tests
 
         // RX3 (SLIP frames, 115200) through the stand-in's pty: the user sets the transmission password and imports the
         // Kamstrup key, picks the port and RFM-RX3, Radio ON; every family lands in its list row with its values and
-        // alarm colour (TXH with the password, Landis with the zero key, Kamstrup with its key); a frame cut short is
-        // dropped; Radio OFF.
+        // alarm colour (TXH with the password, Landis with the zero key, Kamstrup with its key); a frame cut short and
+        // one as long as its header alone are dropped; Radio OFF.
         [Fact]
         public void LiveRx3_EveryFamilyInItsGridRow()
         {
@@ -292,7 +292,7 @@ namespace PCComm.Tests
                 WybierzPlik(klucze);
                 Klik(okno, "btImportujKluczeKamstrup_Click");
 
-                RadioOn(okno, RadioTypeEnum.rfmRx3, Telegramy.Take(9).Select(Hex).Concat(new[] { "raw C0092000C0", Hex(Telegramy[9]) }));
+                RadioOn(okno, RadioTypeEnum.rfmRx3, Telegramy.Take(9).Select(Hex).Concat(new[] { "raw C0092000C0", "raw C00920" + new string('0', 16) + "C0", Hex(Telegramy[9]) }));
                 Assert.True(Czekaj(() => Radia.All(r => Kom(okno, r, "moduleType").Length > 0), 15000),
                     string.Join(",", Radia.Select(r => r + "=" + Kom(okno, r, "moduleType"))));
                 Assert.True(Czekaj(() => CM(okno).listaOdczytow.Count == 9, 3000));   // Amber comes after the cut frame
