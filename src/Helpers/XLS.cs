@@ -139,7 +139,11 @@ namespace PCComm.Helpers
         /// </summary>
         public static List<KamstrupKey> LoadKamstrupKeys(string filename)
         {
-            XSSFWorkbook wb = new XSSFWorkbook(filename);
+            XSSFWorkbook wb;
+            using (FileStream fs = new FileStream(filename, FileMode.Open, FileAccess.Read))
+            {
+                wb = new XSSFWorkbook(fs);
+            }
             ISheet sheet = wb.GetSheetAt(0);
             List<KamstrupKey> result = new List<KamstrupKey>();
             for (int row = 0; row <= sheet.LastRowNum; row++)
