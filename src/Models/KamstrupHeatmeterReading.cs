@@ -326,7 +326,7 @@ namespace PCComm.Models
 
                         }
 
-                        FlowV1Units = "l/h";
+                        FlowV1Units = "m³/h";
 
                     }
                     else if ((data[DIFsize] & 0x78) == 0x10)
@@ -375,8 +375,8 @@ namespace PCComm.Models
 
                         }
 
-                        Console.WriteLine("Volume units: l");
-                        VolumeUnits = "l";
+                        Console.WriteLine("Volume units: m³");
+                        VolumeUnits = "m³";
 
                     }
                     else if ((data[DIFsize] & 0x7C) == 0x58)
@@ -507,9 +507,9 @@ namespace PCComm.Models
                         else if (data[DIFsize + 1] == 0x00)
                         {
                             //kWh
-                            DifE = (data[DIFsize] & 0x01) - 1;
-                            // The exponent is taken from the 0xFB byte and is always 0, so raw
-                            // 4200 gives 4.2.
+                            DifE = (data[DIFsize + 1] & 0x01) - 1;
+                            // The exponent is taken from the extension byte and is always -1, so
+                            // raw 4200 gives 0.42.
                             eValue = BinByteArrayToDouble(data, DIFsize + VIFsize);
                             if (eValue == null)
                             {
@@ -583,8 +583,8 @@ namespace PCComm.Models
 
         /// <summary>
         /// Reads a signed integer spanning every byte from startIndex to the record end, in
-        /// BitConverter's machine byte order. Other widths than 2, 4 and 8 return 0, which callers
-        /// store as a real zero.
+        /// BitConverter's machine byte order; 4-byte BCD and real records are decoded as such.
+        /// Other widths than 2, 4 and 8 return null.
         /// </summary>
         private double? BinByteArrayToDouble(byte[] data, int startIndex)
         {
@@ -593,6 +593,8 @@ namespace PCComm.Models
                 case 2:
                     return BitConverter.ToInt16(data, startIndex);
                 case 4:
+                    if ((data[0] & 0x0F) == 0x05) return BitConverter.ToSingle(data, startIndex);
+                    if ((data[0] & 0x0F) == 0x0C) return BcdToDouble(data, startIndex);
                     var res = BitConverter.ToInt32(data, startIndex);
                     // Only the 4-byte minimum means no value; the 2- and 8-byte minima are
                     // returned as numbers.
@@ -601,8 +603,20 @@ namespace PCComm.Models
                 case 8:
                     return BitConverter.ToInt64(data, startIndex);
                 default:
-                    return 0;
+                    return null;
             }
+        }
+
+        private static double? BcdToDouble(byte[] data, int startIndex)
+        {
+            double result = 0;
+            for (int i = data.Length - 1; i >= startIndex; i--)
+            {
+                int hi = data[i] >> 4, lo = data[i] & 0x0F;
+                if (hi > 9 || lo > 9) return null;
+                result = result * 100 + hi * 10 + lo;
+            }
+            return result;
         }
 
         // sub-class
