@@ -222,12 +222,12 @@ namespace PCComm.Models
                     if (DIFsize == 1)
                     {
                         Objetosc = result;
-                        ObjetoscJednostki = "l";
+                        ObjetoscJednostki = "m³";
                     }
                     else
                     {
                         ObjetoscPoprzedniMiesiac = result;
-                        ObjetoscJednostki = "l";
+                        ObjetoscJednostki = "m³";
                     }
                     return;
                 }
