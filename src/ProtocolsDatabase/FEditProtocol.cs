@@ -159,8 +159,8 @@ namespace PCComm.ProtocolsDatabase
 
             if (mode == FormMode.New)
             {
-                // An empty Ilosc is saved as 0, and text that is not an integer throws
-                // FormatException. IloscZDokumentow is stored as raw text.
+                // An empty Ilosc is saved as 0, and Validate rejects text that is not an
+                // integer. IloscZDokumentow is stored as raw text.
                 Protocol prot = new Protocol()
                 {
                     CzasDodania = DateTime.Now,
@@ -259,6 +259,15 @@ namespace PCComm.ProtocolsDatabase
             }
             else
                 tbWykonawca.BackColor = Color.White;
+
+            long iloscTmp;
+            if (tbIlosc.Text.Trim().Length > 0 && !long.TryParse(tbIlosc.Text.Trim(), out iloscTmp))
+            {
+                tbIlosc.BackColor = Color.Red;
+                valid = false;
+            }
+            else
+                tbIlosc.BackColor = Color.White;
 
             return valid;
         }

@@ -229,9 +229,15 @@ namespace PCComm.Tests
                         F<ComboBox>(f, "cbQ3").Text + "|" + F<RadioButton>(f, "rbGJ").Checked;
                     F<ComboBox>(f, "cbQ3").Text = "6";
                     F<TextBox>(f, "tbUwagi").Text = "partia 1";
+                    string ilosc = F<TextBox>(f, "tbIlosc").Text;
+                    F<TextBox>(f, "tbIlosc").Text = "12a";
+                    Click(f, "btZapiszDodaj");   // a quantity that is no number: "Uzupełnij dane", the dialog stays
+                    F<TextBox>(f, "tbIlosc").Text = ilosc;
                     Click(f, "btZapiszDodaj");
                 };
+                komunikaty.Clear();
                 Click(panel, "btEdit");
+                Assert.Equal(new[] { "Uzupełnij dane" }, komunikaty);
                 Assert.Equal(nr + "|Hydrosonis UP|3,5|True", wczytane);
                 w = panel.gvProtokoly.CurrentRow;
                 Assert.Equal(id, (long)w.Cells["id"].Value);
