@@ -201,8 +201,8 @@ namespace PCComm.ProtocolsDatabase
         }
 
         /// <summary>
-        /// Does nothing when no protocol is selected. Exceptions are swallowed, and the wait form
-        /// is hidden in every case.
+        /// Does nothing when no protocol is selected. Exceptions are reported in a message box, and
+        /// the wait form is hidden in every case.
         /// </summary>
         public void UpdateCurrentRecordInfo(long ilosc, string nazwaPlikuListy, string nazwaPlikuOdczytowego,
             DateTime czasZapisuPlikow, bool wyslijEmaile)
@@ -269,8 +269,8 @@ namespace PCComm.ProtocolsDatabase
                     }
 
                     // Unlike the list file, the read-out file gets no fallback name, so an
-                    // unusable path throws here and the empty catch below skips the database
-                    // update.
+                    // unusable path throws here and the catch below reports the error and skips
+                    // the database update.
                     string nazwaPlikuOdczytuTylkoName = new System.IO.FileInfo(nazwaPlikuOdczytowego).Name;
 
                     // selectedID is still valid here because the grid is refreshed only
@@ -291,8 +291,9 @@ namespace PCComm.ProtocolsDatabase
                         System.Windows.Forms.MessageBox.Show("Zaktualizowano informację w bazie protokołów ale nie wysłano maili");
                 }
             }
-            catch
+            catch (Exception ex)
             {
+                System.Windows.Forms.MessageBox.Show("Aktualizacja informacji w bazie protokołów nie powiodła się: " + ex.Message);
             }
             form.Hide();
         }
