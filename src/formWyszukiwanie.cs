@@ -21,7 +21,7 @@ namespace PCComm
         /// <summary>
         /// Row index of the last match; -1 makes the next "next" search start at row 0.
         /// </summary>
-        private int wyszukany = 0;
+        private int wyszukany = -1;
         
         public formWyszukiwanie(frmMain frm1, DataGridView _doPrzeszukania)
         {
