@@ -90,11 +90,17 @@ namespace PCComm {
 			// Records are copied while blokadaStosu is set. The same offset of 69 applies as in
 			// the C2 export.
 			var buffer = new List<byte[]>();
-			foreach (string reading in comm.listaOdczytow)
+			try
 			{
-				buffer.Add(Converters.HexToByte(reading.Substring(69, reading.Length - 69)));
+				foreach (string reading in comm.listaOdczytow)
+				{
+					buffer.Add(Converters.HexToByte(reading.Substring(69, reading.Length - 69)));
+				}
 			}
-			comm.blokadaStosu = false;
+			finally
+			{
+				comm.blokadaStosu = false;
+			}
 
 			// Kamstrup readings are added after the flag is cleared. The count in the subject
 			// covers both sources.
