@@ -608,13 +608,16 @@ namespace PCComm
                         }
 
 
+                        if (type != ReadingType.HydrocalM4 && pojedynczy_pakiet.Length < 21)
+                            return;
+
                         string Wynik = "";
                         if (odszyfrowac)
                         {
                             // Substring offsets count hex characters, two per byte. Offset 22 is
                             // byte 11, and offset 30 for 12 characters is bytes 15 to 20. The
-                            // packet therefore needs at least 21 bytes; a shorter one throws here,
-                            // and the caller's catch stops the rest of the import.
+                            // packet therefore needs at least 21 bytes; a shorter one is skipped
+                            // above.
                             Wynik = comm.Deszyfruj(Converters.ByteToHexWithoutSpace(pojedynczy_pakiet).Substring(22, 2) + Converters.ByteToHexWithoutSpace(pojedynczy_pakiet).Substring(30, 12));
                         }
                         else

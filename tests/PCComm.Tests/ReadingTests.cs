@@ -363,14 +363,15 @@ namespace PCComm.Tests
         }
 
         // Readings from a concentrator's text file (btPrzypiszOdczytyZPliku): a C1C3 file (one telegram in hex a line)
-        // and a C2 file (^SCDATA lines, the telegram without its length byte) go to the buffer and their list rows.
+        // and a C2 file (^SCDATA lines, the telegram without its length byte) go to the buffer and their list rows; a
+        // packet too short for its value is skipped and the rest of the file still comes in.
         [Fact]
         public void ReadingsFromC1C3AndC2Files()
         {
             using (frmMain okno = Okno())
             {
                 WczytajListe(okno, "10000001", "10000006");
-                ZPliku(okno, "RFM_C1C3.txt", Hex(Telegramy[0]), "", Hex(Telegramy[9]));
+                ZPliku(okno, "RFM_C1C3.txt", Hex(Telegramy[0]), "", Hex(Telegramy[9]), Hex(Telegramy[0].Take(16).ToArray()));
                 ZPliku(okno, "RFM_C2.txt", "^SCDATA: \"WMBUS\",1710505800,1,-71,33,\"" + Hex(Telegramy[5].Skip(1).ToArray()) + "\"");
 
                 Assert.True(Czekaj(() => Kom(okno, "10000006", "langodczytyCieplo") == "4567", 5000));
