@@ -395,6 +395,8 @@ namespace PCComm
 			bool temp = chPauzaPrzypisan.Checked;
 			chPauzaPrzypisan.Checked = true;
 			chPauzaPrzypisan.Enabled = false;
+			try
+			{
 
 			SaveFileDialog save = new SaveFileDialog();
 			try
@@ -510,10 +512,14 @@ namespace PCComm
 			save.Dispose();
 			save = null;
 
+			}
+			finally
+			{
 			chPauzaPrzypisan.Enabled = true;
 			chPauzaPrzypisan.Checked = temp;
 
 			blokadaWyjsciaTrwaZapisOdczytow = false;
+			}
 		}
 
 		private void btZapiszWlasnyFormatOdczytow_Click(object sender, System.EventArgs e)
@@ -591,6 +597,7 @@ namespace PCComm
 			{
 				try
 				{
+					eksport.Length = 0;
 					eksport.Append(@"RAW " + Environment.NewLine);
 					for (int i=0; i<comm.listaOdczytow.Count; i++)
 					{						
