@@ -587,6 +587,8 @@ namespace PCComm
                     il_czasTransmisji = 3600 / (int)nudInterwal.Value * (Convert.ToInt16(cbHourTo.Text) - Convert.ToInt16(cbHourFrom.Text));
                 else
                     il_czasTransmisji = 3600 / (int)nudInterwal.Value * 24;
+                if (il_czasTransmisji < 0)
+                    il_czasTransmisji += 3600 / (int)nudInterwal.Value * 24;
 
                 double I_srednie_dobowy = 0;
                 int wysylaniaTygodniowo = 0;
@@ -623,14 +625,16 @@ namespace PCComm
                 int int_BAT_mies = 0;
                 double BAT = 0;
                 // Each pass takes one year's drain. Uc and Ic_sr are positive, so the loop always
-                // ends. The count includes the last, partial year. Example: a drain of 0.2662 from
-                // 2.6 gives 10, leaving BAT at 0.204 for the month loop.
+                // ends. The last, partial year is taken off after the loop. Example: a drain of
+                // 0.2662 from 2.6 gives 10 passes and 9 whole years, leaving BAT at 0.204 for the
+                // month loop.
                 while (Qc > 0)
                 {
                     BAT = Qc;
                     Qc = Qc - (I_sr_fe_SEX) - Uc - Ic_sr;
                     int_BAT_rok++;
                 }
+                int_BAT_rok--;
                 // Spends what was left before the last yearly step in twelfths of a year. Example:
                 // 0.204 at 0.02218 a month gives 10 months.
                 while (BAT > 0)
@@ -689,6 +693,8 @@ namespace PCComm
                     il_czasTransmisji = Convert.ToInt16(cbHourTo.Text) - Convert.ToInt16(cbHourFrom.Text);
                 else
                     il_czasTransmisji = 24;
+                if (il_czasTransmisji < 0)
+                    il_czasTransmisji += 24;
                 int il_wysylek = 0;
                 if (chMonday.Checked) il_wysylek += 52;
                 if (chTuesday.Checked) il_wysylek += 52;
@@ -806,15 +812,17 @@ namespace PCComm
             while (!udalosieZapisac)
                 try
                 {
+                    StringBuilder zapis = new StringBuilder(bufor.ToString());
                     for (int i = 0;i<comm.listaOdczytow.Count;i++)
                     {
-                        bufor.Append(comm.listaOdczytow[i].ToString());
-                        bufor.Append(Environment.NewLine);
+                        zapis.Append(comm.listaOdczytow[i].ToString());
+                        zapis.Append(Environment.NewLine);
+                    }
+                    using (TextWriter tw = new StreamWriter(plikBufora))
+                    {
+                        tw.Write(zapis);
                     }
                     udalosieZapisac = true;
-                    TextWriter tw = new StreamWriter(plikBufora);
-                    tw.Write(bufor);
-                    tw.Close();
                 }
                 catch
                 {

@@ -265,6 +265,9 @@ namespace PCComm.Tests
                 K<CheckBox>(okno, "chSunday").Checked = true;
                 K<NumericUpDown>(okno, "nudInterwal").Value = 20;
                 Assert.Equal(okno.ed("langBlokadaProgramowaniaPonizej10Lat"), K<TextBox>(okno, "tbProgramowanie").Text);
+                K<NumericUpDown>(okno, "nudInterwal").Value = 60;   // ten yearly steps: nine whole years and some months
+                Assert.StartsWith(okno.ed("langLata") + "9\n", K<Label>(okno, "labPrognoza").Text);
+                Assert.Equal(okno.ed("langBlokadaProgramowaniaPonizej10Lat"), K<TextBox>(okno, "tbProgramowanie").Text);
                 Okno.Czekaj(5, () => okienko.Text.Split(new[] { "config locked" }, StringSplitOptions.None).Length == 3);
                 Okno.Kliknij(okno, "cmdClose_Click");
 
