@@ -463,8 +463,9 @@ namespace PCComm
                             int endStr = contentStr.Length;
                             string line;
                             string[] values;
-                            // Only the first CRLF-terminated line is read here, as the header row.
-                            endLine = contentStr.IndexOf("\r" + "\n");
+                            // Only the first line is read here, as the header row.
+                            endLine = contentStr.IndexOfAny(new char[] { '\r', '\n' });
+                            if (endLine == -1) endLine = contentStr.Length;
                             line = contentStr.Substring(0, endLine);
                             if (contentStr.Length > 0)
                             {

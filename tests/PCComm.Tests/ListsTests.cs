@@ -315,7 +315,7 @@ namespace PCComm.Tests
         }
 
         // A line too short for the mapped columns ends the preview with the error shown, keeping the rows before
-        // it; a file read in the wrong encoding (UTF-8 as Unicode) has no header line and fills no column list.
+        // it; a file read in the wrong encoding (UTF-8 as Unicode) has no line end and gives one garbled header.
         [Fact]
         public void ImportBadRowAndWrongEncoding()
         {
@@ -326,8 +326,8 @@ namespace PCComm.Tests
             K<RadioButton>("rbKodowanieImportUnicode").Checked = true;
             obsluga["DialogForm"] = Plik(utf8);
             Klik("btOtworzPlikDoImportu");
-            Assert.Contains(komunikaty, m => m.StartsWith("System.ArgumentOutOfRangeException"));
-            Assert.Empty(K<ComboBox>("cbKolumnaNrWodomierza").Items);
+            Assert.DoesNotContain(komunikaty, m => m.Contains("Exception"));
+            Assert.Equal(2, K<ComboBox>("cbKolumnaNrWodomierza").Items.Count);
 
             komunikaty.Clear();
             K<RadioButton>("rbKodowanieImportWin").Checked = true;
@@ -338,6 +338,11 @@ namespace PCComm.Tests
             Klik("btImportPodglad");
             Assert.Contains(komunikaty, m => m.StartsWith("System.IndexOutOfRangeException"));
             Assert.Equal(new[] { "11;21000011;00001234;Łąkowa;3;Żak;Józef;Łódź" }, Wiersze(K<DataGridView>("gvPodglad")));
+
+            // Lines ending in LF alone: the header row still fills the column lists.
+            obsluga["DialogForm"] = Plik(P("lf.csv", "Nr;Radio\n21000011;1234\n", Win1250));
+            Klik("btOtworzPlikDoImportu");
+            Assert.Equal(new object[] { "-", "00 Nr", "01 Radio" }, K<ComboBox>("cbKolumnaImie").Items.Cast<object>().ToArray());
             Assert.Empty(bledy);
         }
 
