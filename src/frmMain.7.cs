@@ -543,7 +543,7 @@ namespace PCComm
                 int i = 0;
                 for (i = 0; i < gvLista.RowCount; i++)
                 {
-                    if (gvLista[2, i].Value.ToString().Trim().CompareTo(nrRadia) == 0)
+                    if (gvLista[2, i].Value != null && gvLista[2, i].Value.ToString().Trim().CompareTo(nrRadia) == 0)
                     {
                         znalazlem = true;
                         break;
