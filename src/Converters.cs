@@ -171,11 +171,11 @@ namespace PCComm
             // of b2. Example: b1=0x1E, b2=0x0C, b3=0x2F, b4=0x23 gives 2017-03-15 12:30:00.
             ushort rok = (ushort)(((b3 & 0xE0) >> 5) + ((b4 & 0xF0) >> 1) + 2000 + (((b2 & 0x60) >> 5) * 100));
             // Out-of-range fields fall back to 0 or 1 and the year is held to 2000–2200. A day
-            // past the month's end, such as 30 February, still makes the DateTime constructor
-            // throw.
+            // past the month's end, such as 30 February, falls back to 1.
             if (sekundy > 59) sekundy = 00; if (minuty > 23) minuty = 00; if (dzien < 1) dzien = 01;
             if (dzien > 31) dzien = 01; if (miesiac < 1) miesiac = 01; if (miesiac > 12) miesiac = 01;
             if (rok < 2000) rok = 2000; if (rok > 2200) rok = 2200;
+            if (dzien > DateTime.DaysInMonth(rok, miesiac)) dzien = 01;
             return new DateTime(rok, miesiac, dzien, minuty, sekundy, 00);
         }
     }

@@ -265,6 +265,7 @@ namespace PCComm
             if (mies > 12) mies = 1;
             if (rok < 2000) rok = 2000;
             if (rok > 2099) rok = 2000;
+            if (dzien > DateTime.DaysInMonth(rok, mies)) dzien = 1;
             return new DateTime(rok, mies, dzien, godz, mi, s1);
         }
 
@@ -288,6 +289,7 @@ namespace PCComm
             // not reset.
             if (rok < 2000) rok = 2000;
             if (rok > 2200) rok = 2200;
+            if (dzien > DateTime.DaysInMonth(rok, mies)) dzien = 1;
             // The low six bits of b1 become the minutes, and the seconds are always zero.
             return new DateTime(rok, mies, dzien, godz, s1, 0);
         }
