@@ -144,7 +144,7 @@ namespace PCComm
                         if (!znaleziony)
                         {
                             gvSpozaListy.Rows.Add(readingsToProcess[ii].RadioNo, 0,
-                                        readingsToProcess[ii].ReceivedDate.ToString("yyyy.MM.dd hh:mm:ss"),
+                                        readingsToProcess[ii].ReceivedDate.ToString("yyyy.MM.dd HH:mm:ss"),
                                         readingsToProcess[ii].ReadingHex);
                         }
 

@@ -236,7 +236,7 @@ namespace PCComm
                     if (!sprawdzenieCzasu)
                         odczytyTab.Rows[x][odczytyTab.Columns[ed("langodczytyAlarmy")].Ordinal] = alarmy.ToString();
 
-                    if (resultSOrg.Length >= 30 + poczSztucznie)
+                    if (resultSOrg.Length > 30 + poczSztucznie)
                     {
                         byte info = resultSOrg[30 + poczSztucznie];
                         bool bateria = (1 & info) == 1;
@@ -377,7 +377,7 @@ namespace PCComm
                         }
                         if (result.CzasUrzadzenia != null)
                         {
-                            odczytyTab.Rows[x][odczytyTab.Columns[ed("langodczytyDataCzas")].Ordinal] = result.CzasUrzadzenia.Value.ToString("yyyy.MM.dd hh:mm:ss");
+                            odczytyTab.Rows[x][odczytyTab.Columns[ed("langodczytyDataCzas")].Ordinal] = result.CzasUrzadzenia.Value.ToString("yyyy.MM.dd HH:mm:ss");
                         }
                         if (result.EnergiaCieplnaPoprzedniMiesiac != null)
                         {
@@ -399,13 +399,12 @@ namespace PCComm
                             odczytyTab.Rows[x][odczytyTab.Columns[ed("langcolOdczytyINSTANTPOWER")].Ordinal] = result.Moc.ToString() + "W";
                         }
 
+                        odczytyTab.Rows[x][odczytyTab.Columns[ed("langOdczytyColUwagi")].Ordinal] = "";
                         if (result.EnergiaCieplnaBledna != null && result.EnergiaCieplnaBledna != 0)
                         {
                             odczytyTab.Rows[x][odczytyTab.Columns[ed("langOdczytyColUwagi")].Ordinal] = ed("langFaultEnergyLandis") + ": " + result.EnergiaCieplnaBledna.ToString();
                         }
 
-
-                        odczytyTab.Rows[x][odczytyTab.Columns[ed("langOdczytyColUwagi")].Ordinal] = "";
                         var opstring = LandisStatusToString(result.Status);
                         odczytyTab.Rows[x][odczytyTab.Columns[ed("langodczytyAlarmy")].Ordinal] = opstring.Length > 0 ? opstring : "0";
                         if (result.EnergiaCieplnaPoprzedniRok != null)
@@ -799,9 +798,9 @@ namespace PCComm
                         if (resultSOrg[2 + poczSztucznie] == 0x40 || resultSOrg[2 + poczSztucznie] == 0x41 || resultSOrg[2 + poczSztucznie] == 0x48 || resultSOrg[2 + poczSztucznie] == 0x49)
                         {
                             var power = VifVifeTable.GetValue(resultSOrg[0 + poczSztucznie], resultSOrg[1 + poczSztucznie], resultSOrg[2 + poczSztucznie], new byte[] {
-                                                          resultSOrg[2 + poczSztucznie],
                                                           resultSOrg[3 + poczSztucznie],
                                                           resultSOrg[4 + poczSztucznie],
+                                                          resultSOrg[5 + poczSztucznie],
                                                  });
                             odczytyTab.Rows[x][odczytyTab.Columns[ed("langcolOdczytyINSTANTPOWER")].Ordinal] = power.StringWithUnits;
                             poczSztucznie += 6;
