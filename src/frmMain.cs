@@ -85,6 +85,7 @@ namespace PCComm
             if (lb_source != lbExportAll) 
             {
                 lb_source.Items.Remove(lb_item);
+                UstawKolumnyOdczytow();
             }
         }
 
@@ -187,7 +188,7 @@ namespace PCComm
         private void RemoveElementFromListOtherThan(ListBox lb)
         {
             //remove element from the source list when it is dropped on lbExportAll
-            if (lb == lbExportAll)
+            if (lb == lbExportAll && lb_source != lbExportAll)
             {
                 lb_source.Items.Remove(lb_item);
                 UstawKolumnyOdczytow();
