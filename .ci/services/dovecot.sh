@@ -1,5 +1,5 @@
 #!/usr/bin/env bash
-# Concentrators' mailbox stand-in (issue 7, J9): Debian's dovecot with IMAP over TLS on 127.0.0.1:993,
+# Concentrators' mailbox stand-in: Debian's dovecot with IMAP over TLS on 127.0.0.1:993,
 # a self-signed certificate for imap.vendor-mail.example / imap.concentrator-mail.example that this
 # machine trusts (system store and Mono's, via cert-sync), one test mailbox in a passwd-file:
 # koncentrator@vendor-mail.example / pccomm-test, and those host names pointed at 127.0.0.1.

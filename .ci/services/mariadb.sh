@@ -1,6 +1,6 @@
 #!/usr/bin/env bash
-# Readings router database stand-in (issue 7): Debian's MariaDB on this machine with the database,
-# user and password that frmMain.10.cs names, the tables of stubs/readingsrouter/schema.sql, and
+# Readings router database stand-in: Debian's MariaDB on this machine with the database,
+# user and password that frmMain.ServerReadings.cs names, the tables of stubs/readingsrouter/schema.sql, and
 # the host name the code names (db.readings.example) pointed at 127.0.0.1 in /etc/hosts.
 set -euo pipefail
 cd "$(dirname "$0")/../.."
