@@ -15,7 +15,7 @@ using static PCComm.Tests.Okno;
 
 namespace PCComm.Tests
 {
-    // Keys and passwords through the main window (J14 OMS AES keys, J15 Kamstrup keys, J16 transmission password):
+    // Keys and passwords through the main window (OMS AES keys, Kamstrup keys, transmission password):
     // buttons clicked, dialogs answered, readings fed through the packet-catcher service code (CM's packet path).
     [Collection("MainWindow")]
     public class KeysTests : IDisposable
@@ -188,7 +188,7 @@ namespace PCComm.Tests
             return t.ToArray();
         }
 
-        // ---- J14: AES keys for OMS readings ----
+        // ---- AES keys for OMS readings ----
 
         [Fact]
         public void AesKeys_GlobalKeyKeysFileAddAndExport_DecodeOmsReadings()
@@ -231,7 +231,7 @@ namespace PCComm.Tests
             Assert.Equal(okno.ed("langOdczytyZaszyfrowane"), Cieplo(RadioC));
         }
 
-        // ---- J15: Kamstrup keys ----
+        // ---- Kamstrup keys ----
 
         [Fact]
         public void KamstrupKeys_ImportTxtXmlXlsxAndClear_CounterAndReadingsDecode()
@@ -267,7 +267,7 @@ namespace PCComm.Tests
             Assert.Equal("0", licznik.Text);
         }
 
-        // ---- J16: transmission password ----
+        // ---- transmission password ----
 
         [Fact]
         public void TransmissionPassword_SetKeptWithListDeleted_ModuleReadingsDecode()

@@ -116,7 +116,7 @@ namespace PCComm.Tests
 
         const string Naglowek = "ID   Nr   Radio   Ulica   Nr   Nazwisko   Imie   Miasto\r\n";
 
-        // ---- J3: lists ----
+        // ---- lists ----
 
         [Fact]
         public void ListNewOpenAppendAddEditDeleteRestoreSaveSaveAs()
@@ -252,7 +252,7 @@ namespace PCComm.Tests
                          Enumerable.Range(0, 7).Select(r => okno.gvLista[2, r].Style.ForeColor == Color.Red).ToArray());
         }
 
-        // ---- J4: import from CSV ----
+        // ---- import from CSV ----
 
         const string Csv = "\"Nr\";\"Radio\";\"Ulica\";\"Dom\";\"Nazwisko\";\"Imię\";\"Miasto\";\"Lp\"\r\n" +
                            "21000011;1234;Łąkowa;3;Żak;Józef;Łódź;11\r\n21000012;00001235;Łąkowa;1;Ćma;Anna;Łódź;12\r\n\r\n" +
@@ -346,7 +346,7 @@ namespace PCComm.Tests
             Assert.Empty(bledy);
         }
 
-        // ---- J7, J8: search, street filter, unlocking, statistics, column width ----
+        // ---- search, street filter, unlocking, statistics, column width ----
 
         void ListaWOdczytach()
         {

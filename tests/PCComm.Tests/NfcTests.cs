@@ -8,7 +8,7 @@ using Xunit;
 
 namespace PCComm.Tests
 {
-    // J13: a Hydrocal M4 configured over NFC through HydrocalM4Control as frmMain hosts it, with the CR95HF reader
+    // A Hydrocal M4 configured over NFC through HydrocalM4Control as frmMain hosts it, with the CR95HF reader
     // stand-in and its in-memory tag.
     [Collection("MainWindow")]
     public class NfcTests

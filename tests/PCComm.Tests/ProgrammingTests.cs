@@ -80,7 +80,7 @@ namespace PCComm.Tests
         }
     }
 
-    // J11/J12: programming a module over the radio and waking a Hydrosplit M3 through the IR head, with the
+    // Programming a module over the radio and waking a Hydrosplit M3 through the IR head, with the
     // receiver stand-in; the settings are the test's, set on the WMBUS tab.
     [Collection("MainWindow")]
     public class ProgrammingTests

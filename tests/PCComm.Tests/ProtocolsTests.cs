@@ -20,7 +20,7 @@ using static PCComm.Tests.Okno;
 
 namespace PCComm.Tests
 {
-    // Protocols database (J20) and the Portal mail (J10) through the main window, as the service codes join them.
+    // Protocols database and the Portal mail through the main window, as the service codes join them.
     // Needs .ci/services/postgres.sh and smtp.sh. The window's modal dialogs (MessageBoxes, FEditProtocol,
     // FEditEndInfo, Mono's file dialogs) are answered by a WinForms timer on the test's thread.
     [Collection("MainWindow")]
@@ -206,7 +206,7 @@ namespace PCComm.Tests
                     m => Convert.FromBase64String(m.Groups[2].Value.Replace("\r", "").Replace("\n", "")));
         }
 
-        // ---- J20: protocols ----
+        // ---- protocols ----
 
         [Fact]
         public void NewAndEditedProtocolThroughFEditProtocolShowInTheList()
@@ -343,7 +343,7 @@ namespace PCComm.Tests
             }
         }
 
-        // ---- J10: the buffer to the Portal ----
+        // ---- the buffer to the Portal ----
 
         [Fact]
         public void PortalSendMailsTheBufferAsAttachment()

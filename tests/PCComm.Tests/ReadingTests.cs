@@ -270,7 +270,7 @@ namespace PCComm.Tests
             Assert.False(CM(okno).PortIsClosed());
         }
 
-        // ---- J1: live reading ----
+        // ---- live reading ----
 
         // RX3 (SLIP frames, 115200) through the stand-in's pty: the user sets the transmission password and imports the
         // Kamstrup key, picks the port and RFM-RX3, Radio ON; every family lands in its list row with its values and
@@ -352,7 +352,7 @@ namespace PCComm.Tests
             }
         }
 
-        // ---- J18, J2: readings from a file, the buffer ----
+        // ---- readings from a file, the buffer ----
 
         void ZPliku(frmMain okno, string nazwa, params string[] linie)
         {
