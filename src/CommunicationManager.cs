@@ -776,15 +776,15 @@ namespace PCComm
                                     wys[24] = pakietProgramowania[14];
                                     wys[25] = pakietProgramowania[15];
 
-                                    uint tmp = pojedynczy_pakiet[7] + pojedynczy_pakiet[6] * 0x100u + pojedynczy_pakiet[5] * 0x10000u + pojedynczy_pakiet[4] * 0x1000000u;
+                                    uint nrRadiaLiczba = pojedynczy_pakiet[7] + pojedynczy_pakiet[6] * 0x100u + pojedynczy_pakiet[5] * 0x10000u + pojedynczy_pakiet[4] * 0x1000000u;
 
-                                    string tmp2 = Converters.ByteToHexWithoutSpace(new byte[] { pojedynczy_pakiet[7], pojedynczy_pakiet[6], pojedynczy_pakiet[5], pojedynczy_pakiet[4] });
+                                    string nrRadia = Converters.ByteToHexWithoutSpace(new byte[] { pojedynczy_pakiet[7], pojedynczy_pakiet[6], pojedynczy_pakiet[5], pojedynczy_pakiet[4] });
 
                                     switch (keyPolicy)
                                     {
                                         case KeyPolicy.Individual:
 
-                                            kluczUzytyDoOstatniegoZaprogramowania = GenerateAESKey(tmp);
+                                            kluczUzytyDoOstatniegoZaprogramowania = GenerateAESKey(nrRadiaLiczba);
                                             break;
                                         case KeyPolicy.Global:
                                             kluczUzytyDoOstatniegoZaprogramowania = AES_Key;
@@ -839,7 +839,7 @@ namespace PCComm
 
                                     komunikaty.Add("\n" + czas2.ToLongTimeString() + "." + czas2.Millisecond.ToString() + " CONFIG SENT =-> " + Converters.ByteToHex(wys) + "\n");
                                     komunikaty.Add("CONFREQCOLOR");
-                                    DodajKluczDoListy(tmp2, kluczUzytyDoOstatniegoZaprogramowania);
+                                    DodajKluczDoListy(nrRadia, kluczUzytyDoOstatniegoZaprogramowania);
 
                                 }
                             }
@@ -902,15 +902,15 @@ namespace PCComm
                                     wys[17] = pakietProgramowania[7];
                                     wys[18] = pakietProgramowania[8];
 
-                                    uint tmp = pojedynczy_pakiet[7] + pojedynczy_pakiet[6] * 0x100u + pojedynczy_pakiet[5] * 0x10000u + pojedynczy_pakiet[4] * 0x1000000u;
+                                    uint nrRadiaLiczba = pojedynczy_pakiet[7] + pojedynczy_pakiet[6] * 0x100u + pojedynczy_pakiet[5] * 0x10000u + pojedynczy_pakiet[4] * 0x1000000u;
 
-                                    string tmp2 = Converters.ByteToHexWithoutSpace(new byte[] { pojedynczy_pakiet[7], pojedynczy_pakiet[6], pojedynczy_pakiet[5], pojedynczy_pakiet[4] });
+                                    string nrRadia = Converters.ByteToHexWithoutSpace(new byte[] { pojedynczy_pakiet[7], pojedynczy_pakiet[6], pojedynczy_pakiet[5], pojedynczy_pakiet[4] });
 
                                     switch (keyPolicy)
                                     {
                                         case KeyPolicy.Individual:
 
-                                            kluczUzytyDoOstatniegoZaprogramowania = GenerateAESKey(tmp);
+                                            kluczUzytyDoOstatniegoZaprogramowania = GenerateAESKey(nrRadiaLiczba);
                                             break;
                                         case KeyPolicy.Global:
                                             kluczUzytyDoOstatniegoZaprogramowania = AES_Key;
@@ -968,7 +968,7 @@ namespace PCComm
 
                                     komunikaty.Add("\n" + czas2.ToLongTimeString() + "." + czas2.Millisecond.ToString() + " CONFIG SENT =-> " + Converters.ByteToHex(wys) + "\n");
                                     komunikaty.Add("CONFREQCOLOR");
-                                    DodajKluczDoListy(tmp2, kluczUzytyDoOstatniegoZaprogramowania);
+                                    DodajKluczDoListy(nrRadia, kluczUzytyDoOstatniegoZaprogramowania);
                                 }
                             }
                             else
@@ -1123,15 +1123,15 @@ namespace PCComm
                                     wys[29] = pakietProgramowania_TXE[19];
 
                                     Array.Copy(pojedynczy_pakiet, 2, adresProgramowania, 0, adresProgramowania.Length);
-                                    uint tmp = adresProgramowania[5] + adresProgramowania[4] * 0x100u + adresProgramowania[3] * 0x10000u + adresProgramowania[2] * 0x1000000u;
+                                    uint nrRadiaLiczba = adresProgramowania[5] + adresProgramowania[4] * 0x100u + adresProgramowania[3] * 0x10000u + adresProgramowania[2] * 0x1000000u;
 
-                                    string tmp2 = Converters.ByteToHexWithoutSpace(new byte[] { pojedynczy_pakiet[7], pojedynczy_pakiet[6], pojedynczy_pakiet[5], pojedynczy_pakiet[4] });
+                                    string nrRadia = Converters.ByteToHexWithoutSpace(new byte[] { pojedynczy_pakiet[7], pojedynczy_pakiet[6], pojedynczy_pakiet[5], pojedynczy_pakiet[4] });
 
                                     switch (keyPolicy)
                                     {
                                         case KeyPolicy.Individual:
 
-                                            kluczUzytyDoOstatniegoZaprogramowania = GenerateAESKey(tmp);
+                                            kluczUzytyDoOstatniegoZaprogramowania = GenerateAESKey(nrRadiaLiczba);
                                             break;
                                         case KeyPolicy.Global:
                                             kluczUzytyDoOstatniegoZaprogramowania = AES_Key;
@@ -1178,7 +1178,7 @@ namespace PCComm
 
                                     komunikaty.Add("\n" + czas2.ToLongTimeString() + "." + czas2.Millisecond.ToString() + " CONFIG SENT =-> " + Converters.ByteToHex(wys) + "\n");
                                     komunikaty.Add("CONFREQCOLOR");
-                                    DodajKluczDoListy(tmp2, kluczUzytyDoOstatniegoZaprogramowania);
+                                    DodajKluczDoListy(nrRadia, kluczUzytyDoOstatniegoZaprogramowania);
                                 }
                             }
                             else

@@ -960,7 +960,6 @@ namespace PCComm
 
             if (searchFileDialog.ShowDialog() == DialogResult.OK)
             {
-                string cos2 = searchFileDialog.FileName;
                 searchFileDialog.Dispose();
                 searchFileDialog = null;
             }

@@ -219,10 +219,10 @@ namespace PCComm
                         bool znaleziony = false;
                         for (int j = 0; j < gvSpozaListy.Rows.Count; j++)      //szukanie czy radio nie jest juz w spozaListy
                         {
-                            string hej = odczyt.Substring(0, 8) + (czyT ? "T" : "");
-                            string hej2 = gvSpozaListy[0, j].Value.ToString();
+                            string radioOdczytu = odczyt.Substring(0, 8) + (czyT ? "T" : "");
+                            string radioSpozaListy = gvSpozaListy[0, j].Value.ToString();
 
-                            int roznica = hej.CompareTo(hej2);
+                            int roznica = radioOdczytu.CompareTo(radioSpozaListy);
 
                             if (roznica == 0)                                       //juz bylo jest, nie dodajemy
                             {
