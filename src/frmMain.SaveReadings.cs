@@ -303,7 +303,7 @@ namespace PCComm
 			}
 			// Only one trailing character is trimmed, so this relies on a one-character separator.
 			eksport.Remove(eksport.Length-1,1);
-			eksport.Append(Environment.NewLine.ToString());
+			eksport.Append(Environment.NewLine);
 			
 			
 			
@@ -322,7 +322,7 @@ namespace PCComm
 						eksport.Append(separator);
 					}
 				eksport.Remove(eksport.Length-1,1);
-				eksport.Append(Environment.NewLine.ToString());
+				eksport.Append(Environment.NewLine);
 				}
 			}
 
@@ -555,7 +555,7 @@ namespace PCComm
 				}
 				// Headers are separated by three spaces and cells by ';', so the header and data
 				// rows use different separators.
-				eksport = eksport.Substring(0,eksport.Length-3) + Environment.NewLine.ToString();
+				eksport = eksport.Substring(0,eksport.Length-3) + Environment.NewLine;
 				foreach (DataGridViewRow row in gvSpozaListy.Rows)
 					{
 						foreach (DataGridViewCell cell in row.Cells)
@@ -570,10 +570,10 @@ namespace PCComm
 								if (cell.ColumnIndex < gvSpozaListy.ColumnCount-1) eksport = eksport + ";";
 							}
 						}
-						eksport = eksport + Environment.NewLine.ToString();
+						eksport = eksport + Environment.NewLine;
 					}
 
-				eksport = eksport.Substring(0,eksport.Length-1) + Environment.NewLine.ToString();
+				eksport = eksport.Substring(0,eksport.Length-1) + Environment.NewLine;
 
 				TextWriter streamWriter = new StreamWriter(save.FileName);
 	
@@ -602,7 +602,7 @@ namespace PCComm
 					for (int i=0; i<comm.listaOdczytow.Count; i++)
 					{						
 						eksport.Append(comm.listaOdczytow[i].ToString());						
-						eksport.Append(Environment.NewLine.ToString());
+						eksport.Append(Environment.NewLine);
 					}
 					retry = true;
 				}
@@ -854,15 +854,15 @@ namespace PCComm
 					StringBuilder eksport = new StringBuilder("");
 					if (chHasloZapisujZLista.Checked)
 					{
-						eksport.Append(edNazwaListy.Text + "|" + comm.hasloDoUzywania().ByteToHexWithoutSpace() + Environment.NewLine.ToString());
+						eksport.Append(edNazwaListy.Text + "|" + comm.hasloDoUzywania().ByteToHexWithoutSpace() + Environment.NewLine);
 					}
-					else eksport.Append(edNazwaListy.Text + Environment.NewLine.ToString());
+					else eksport.Append(edNazwaListy.Text + Environment.NewLine);
 					foreach (DataGridViewColumn col in gvLista.Columns)
 					{
 						eksport.Append(col.HeaderText + "   ");
 					}
 					eksport.Remove(eksport.Length-3,3);
-					eksport.Append(Environment.NewLine.ToString());
+					eksport.Append(Environment.NewLine);
 					foreach (DataGridViewRow row in gvLista.Rows)
 					{
 						foreach (DataGridViewCell cell in row.Cells)
@@ -878,11 +878,11 @@ namespace PCComm
 								if (cell.ColumnIndex < gvLista.ColumnCount-1) eksport.Append(";");
 							}
 						}
-						eksport.Append(Environment.NewLine.ToString());
+						eksport.Append(Environment.NewLine);
 					}
 					// Lines deleted earlier already start with "#", so on reload they return to
 					// skasowaneRekordy and stay recoverable.
-					eksport.Append(skasowaneRekordy + Environment.NewLine.ToString());
+					eksport.Append(skasowaneRekordy + Environment.NewLine);
 
 					TextWriter streamWriter = new StreamWriter(plikAktualnejListy);
 					streamWriter.Write(eksport);
@@ -909,7 +909,7 @@ namespace PCComm
 							linia = line.Split(";".ToCharArray());
 							if (linia[0].Length>0 && linia[0].Substring(0,1) == "#") 
 							{
-								skasowaneRekordy = skasowaneRekordy + line + Environment.NewLine.ToString();
+								skasowaneRekordy = skasowaneRekordy + line + Environment.NewLine;
 							}
 							else
 							{
@@ -964,11 +964,11 @@ namespace PCComm
 				StringBuilder eksport = new StringBuilder("");
 				if (chHasloZapisujZLista.Checked)
 				{
-					eksport.Append(edNazwaListy.Text + "|" + comm.hasloDoUzywania().ByteToHexWithoutSpace() + Environment.NewLine.ToString());
+					eksport.Append(edNazwaListy.Text + "|" + comm.hasloDoUzywania().ByteToHexWithoutSpace() + Environment.NewLine);
 				}
 				else
 				{
-					eksport.Append(edNazwaListy.Text + Environment.NewLine.ToString());
+					eksport.Append(edNazwaListy.Text + Environment.NewLine);
 				}
 				foreach (DataGridViewColumn col in gvLista.Columns)
 				{
@@ -978,7 +978,7 @@ namespace PCComm
 				//we wszystkich przypadkach blokujemy potem dopisania nowych wodomierzy, a ta linia zostanie wyrzucona i nie
 				//zostanie wczytana przy nastepnym wczytywaniu
 				if (blokadaSortowania) eksport.Append(" SortOFF");
-				eksport.Append(Environment.NewLine.ToString());
+				eksport.Append(Environment.NewLine);
 				foreach (DataGridViewRow row in gvLista.Rows)
 				{
 					foreach (DataGridViewCell cell in row.Cells)
@@ -993,9 +993,9 @@ namespace PCComm
 							if (cell.ColumnIndex < gvLista.ColumnCount-1) eksport.Append(";");
 						}
 					}
-					eksport.Append(Environment.NewLine.ToString());
+					eksport.Append(Environment.NewLine);
 				}
-				eksport.Append(skasowaneRekordy + Environment.NewLine.ToString());
+				eksport.Append(skasowaneRekordy + Environment.NewLine);
 
 				TextWriter streamWriter = new StreamWriter(plikAktualnejListy);
 				streamWriter.Write(eksport);

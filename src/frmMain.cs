@@ -277,7 +277,7 @@ namespace PCComm
 	        for (int c = 0; c < gvOdczyty.Columns.Count; c++)
 	        {
                 //get names
-		        lbExportAll.Items.Add(c.ToString("D2") + " " + gvOdczyty.Columns[c].HeaderText.ToString());
+		        lbExportAll.Items.Add(c.ToString("D2") + " " + gvOdczyty.Columns[c].HeaderText);
 	        }
 
 	        //from registry

@@ -29,7 +29,7 @@ namespace PCComm.Helpers
             foreach (var reading in readings)
             {
                 sb.Append(Converters.ByteToHexWithoutSpace(reading));
-                sb.Append(Environment.NewLine.ToString());
+                sb.Append(Environment.NewLine);
             }
 
             TextWriter writer = new StreamWriter(filename, false);

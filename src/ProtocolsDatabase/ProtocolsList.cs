@@ -336,7 +336,7 @@ namespace PCComm.ProtocolsDatabase
 
                 // Drops the trailing separator. This assumes at least one column.
                 sb.Remove(sb.Length - 1, 1);
-                sb.Append(Environment.NewLine.ToString());
+                sb.Append(Environment.NewLine);
 
                 foreach (DataGridViewRow dr in this.gvZestawienia.Rows)
                 {
@@ -351,7 +351,7 @@ namespace PCComm.ProtocolsDatabase
                             { if (cell.ColumnIndex < this.gvZestawienia.ColumnCount - 1) sb.Append(";"); }
                         }
                     }
-                    sb.Append(Environment.NewLine.ToString());
+                    sb.Append(Environment.NewLine);
                 }
 
                 XLS.CreateAndSaveSheet(sb.ToString(), ";", "Protokoły", sf.FileName);
