@@ -336,6 +336,7 @@ namespace PCComm.Tests
                 // Mono's PrintPreviewControl keeps the pages it rendered in page_infos
                 var kontrolka = Kontrolka<PrintPreviewControl>(f);
                 podglad = (PreviewPageInfo[])typeof(PrintPreviewControl).GetField("page_infos", Wszystkie).GetValue(kontrolka);
+                if (podglad == null) return false;   // until the first paint has rendered them
                 naglowek = ((Bitmap)podglad[1].Image).GetPixel(15, 15).ToArgb();
                 // the preview's Print button prints the document (Mono's button only writes "do print here")
                 f.BeginInvoke(new Action(() => ((PrintPreviewDialog)f).Document.Print()));
